@@ -24,6 +24,22 @@ namespace CrossCOM.Utilities
     }
 
     [AttributeUsage(AttributeTargets.Class)]
+    public class DescriptionAttribute : Attribute
+    {
+        private readonly string description;
+
+        public DescriptionAttribute(string description)
+        {
+            this.description = description;
+        }
+
+        public string GetDescription()
+        {
+            return description;
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
     public class DriverVersionAttribute : Attribute
     {
         private readonly string driverVersion;
