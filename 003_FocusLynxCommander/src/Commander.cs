@@ -232,7 +232,11 @@ namespace FocusLynx_Commander
             }
 
             // Handlers are attached only after the stored check states are applied, so restoring
-            // them does not write the settings back or trigger a relayout.
+            // them does not write the settings back or trigger a relayout; and only once, as the
+            // menu items outlive the panels rebuilt on each hub switch.
+            if (!viewHandlersAttached)
+            {
+            viewHandlersAttached = true;
             positionAndTemperatureToolStripMenuItem.CheckedChanged += ViewItemToolStripMenuItem_CheckStateChanged;
             relativeFocusAdjustToolStripMenuItem.CheckedChanged += ViewItemToolStripMenuItem_CheckStateChanged;
             temperatureCompensationToolStripMenuItem.CheckedChanged += ViewItemToolStripMenuItem_CheckStateChanged;
@@ -247,6 +251,7 @@ namespace FocusLynx_Commander
             // raises CheckedChanged and sets TopMost, because the designer leaves the item
             // unchecked.
             alwaysOnTopToolStripMenuItem.CheckedChanged += AlwaysOnTopToolStripMenuItem_CheckedChanged;
+            }
             alwaysOnTopToolStripMenuItem.Checked = Settings.Default.AlwaysOnTop;
 
             if (Settings.Default.NightMode)
@@ -259,6 +264,7 @@ namespace FocusLynx_Commander
 
         }
 
+        bool viewHandlersAttached;
         List<KeyValuePair> hubs = new List<KeyValuePair>();
         /// <summary>
         /// Default ProgIDs for focusers 1 and 2; they are replaced when another hub is picked from

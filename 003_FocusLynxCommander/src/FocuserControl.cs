@@ -196,14 +196,14 @@ namespace FocusLynx_Commander
 
                 F1FocusOffsetPanel.Controls.Clear();
                 Application.DoEvents();
-                for (int i = Properties.Settings.Default.F1FocusOffsets.Count, j = 0; j < i; j++)
+                for (int j = 0; j < Properties.Settings.Default.F1FocusOffsets.Count; j++)
                 {
                     string str = Properties.Settings.Default.F1FocusOffsets[j];
                     // An entry with zero or several '|' is removed from the settings and the
                     // settings are saved at once, so it is not offered again.
                     if (str.ToCharArray().Count(p => p.ToString() == "|") != 1)
                     {
-                        Properties.Settings.Default.F1FocusOffsets.RemoveAt(j); Properties.Settings.Default.Save(); continue;
+                        Properties.Settings.Default.F1FocusOffsets.RemoveAt(j--); Properties.Settings.Default.Save(); continue;
                     }
                     RadioButton rb = new RadioButton();
                     rb.Text = str.Split(new char[] { '|' })[0] + " : " + str.Split(new char[] { '|' })[1];
@@ -232,12 +232,12 @@ namespace FocusLynx_Commander
 
                 F1FocusOffsetPanel.Controls.Clear();
                 Application.DoEvents();
-                for (int i = Properties.Settings.Default.F2FocusOffsets.Count, j = 0; j < i; j++)
+                for (int j = 0; j < Properties.Settings.Default.F2FocusOffsets.Count; j++)
                 {
                     string str = Properties.Settings.Default.F2FocusOffsets[j];
                     if (str.ToCharArray().Count(p => p.ToString() == "|") != 1)
                     {
-                        Properties.Settings.Default.F2FocusOffsets.RemoveAt(j); Properties.Settings.Default.Save(); continue;
+                        Properties.Settings.Default.F2FocusOffsets.RemoveAt(j--); Properties.Settings.Default.Save(); continue;
                     }
                     RadioButton rb = new RadioButton();
                     rb.Text = str.Split(new char[] { '|' })[0] + " : " + str.Split(new char[] { '|' })[1];
@@ -285,7 +285,7 @@ namespace FocusLynx_Commander
                     string str = Properties.Settings.Default.F1FocusPresets[i];
                     if (str.ToCharArray().Count(p => p.ToString() == "|") != 1)
                     {
-                        Properties.Settings.Default.F1FocusPresets.RemoveAt(i);
+                        Properties.Settings.Default.F1FocusPresets.RemoveAt(i--);
                         Properties.Settings.Default.Save(); continue;
                     }
                     RadioButton rb = new RadioButton();
@@ -318,7 +318,7 @@ namespace FocusLynx_Commander
                     string str = Properties.Settings.Default.F2FocusPresets[i];
                     if (str.ToCharArray().Count(p => p.ToString() == "|") != 1)
                     {
-                        Properties.Settings.Default.F2FocusPresets.RemoveAt(i);
+                        Properties.Settings.Default.F2FocusPresets.RemoveAt(i--);
                         Properties.Settings.Default.Save(); continue;
                     }
                     RadioButton rb = new RadioButton();

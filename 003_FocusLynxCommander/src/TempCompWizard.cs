@@ -279,7 +279,8 @@ namespace FocusLynx_Commander
 
             if (!CalculateCoefficient(out string save))
                 throw new InvalidOperationException("Coefficient Calculation Error: " + save);
-            return true;
+            // An out-of-range coefficient was refused in CalculateCoefficient, so the wizard stays here.
+            return Coefficient >= -9999 && Coefficient <= 9999;
         }
 
         /// <summary>

@@ -8,7 +8,7 @@ namespace ASCOM.FocusLynx
         public static void SetLocation(Func<string> getLocation) { GetLocation = getLocation; }
         internal static Func<string> GetLocation = () => { return "Computer Server"; };
 
-        internal static Func<int, Jalrobex.Interfaces.IFocuser> GetFocuser = Jalrobex.FocuserManager.DeviceInstanceManager.GetFocuser;
+        internal static Func<int, Jalrobex.Interfaces.IFocuser> GetFocuser = CrossCOM.Focuser.API.HubStorage.GetFocuser;
 
         /// <summary>
         /// Null until a host assigns it; calling it unassigned throws NullReferenceException.

@@ -1,6 +1,6 @@
 using ASCOM.Utilities;
 using CrossCOM.Utilities;
-using Jalrobex.FocuserManager;
+using CrossCOM.Focuser.API;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -129,9 +129,9 @@ namespace ASCOM.FocusLynx
 
 				// Opens the hub only when needed, so a second client joining an open hub does not
 				// reconnect it.
-				if (!Jalrobex.FocuserManager.DeviceInstanceManager.Hubs.GetValueOrDefault(hubID).IsHubConnected)
+				if (!HubStorage.Hubs.GetValueOrDefault(hubID).IsHubConnected)
 				{
-					Jalrobex.FocuserManager.DeviceInstanceManager.Hubs.GetValueOrDefault(hubID).ConnectHub();
+					HubStorage.Hubs.GetValueOrDefault(hubID).ConnectHub();
 				}
 
 				// Adds the client if it never requested an ID, so connecting works without
@@ -154,7 +154,7 @@ namespace ASCOM.FocusLynx
 			{
 				using (Profile p = new Profile())
 				{
-					var controller = Jalrobex.FocuserManager.DeviceInstanceManager.Hubs.GetValueOrDefault(hubID).HubController.Controller;
+					var controller = HubStorage.Hubs.GetValueOrDefault(hubID).HubController.Controller;
 
 					string ID1 = string.Empty;
 					string ID2 = string.Empty;
@@ -252,9 +252,9 @@ namespace ASCOM.FocusLynx
 
 				// The hub is closed only when no client on any hub is still marked connected,
 				// since ClientConnections is not keyed by hub.
-				if (!AnyClientIsStillConnected && Jalrobex.FocuserManager.DeviceInstanceManager.Hubs.ContainsKey(hubID)) 
+				if (!AnyClientIsStillConnected && HubStorage.Hubs.ContainsKey(hubID)) 
 				{
-					Jalrobex.FocuserManager.DeviceInstanceManager.Hubs.GetValueOrDefault(hubID).DisconnectHub();
+					HubStorage.Hubs.GetValueOrDefault(hubID).DisconnectHub();
 				}
 			}
 		}
@@ -286,7 +286,7 @@ namespace ASCOM.FocusLynx
 			// names.
 			ClientConnections.Clear();
 
-			Jalrobex.FocuserManager.DeviceInstanceManager.Hubs.GetValueOrDefault(hubID).DisconnectHub();
+			HubStorage.Hubs.GetValueOrDefault(hubID).DisconnectHub();
 		}
 	}
 }

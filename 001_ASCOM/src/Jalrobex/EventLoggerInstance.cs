@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 
-using Jalrobex.FL2;
 using CrossCOM.Utilities;
 
 namespace Jalrobex

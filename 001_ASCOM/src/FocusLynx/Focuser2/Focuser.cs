@@ -4,7 +4,7 @@ using ASCOM.FocusLynx.SetupDialog;
 
 using ASCOM.Utilities;
 
-using Jalrobex.FocusLynx;
+using CrossCOM.Focuser.API;
 using System.Reflection;
 
 namespace ASCOM.FocusLynx.Focuser2

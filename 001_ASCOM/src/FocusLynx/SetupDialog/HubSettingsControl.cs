@@ -3,9 +3,9 @@ using ASCOM.FocusLynx.SetupDialog.Settings;
 
 using Jalrobex;
 using Jalrobex.Interfaces;
-using Jalrobex.FocuserManager;
-using Jalrobex.FocusLynx;
+using CrossCOM.Focuser.API;
 using TorriTor;
+using FocusLynxHubV3 = TorriTor.HubRev3;
 
 using System;
 using System.Collections.Generic;
@@ -63,7 +63,7 @@ namespace ASCOM.FocusLynx.SetupDialog
         /// <summary>
         /// The hub
         /// </summary>
-        private IDeviceHub MyHub { get { return DeviceInstanceManager.Hubs.GetValueOrDefault(this.HubID); } }
+        private IDeviceHub MyHub { get { return HubStorage.Hubs.GetValueOrDefault(this.HubID); } }
 
         #endregion
 

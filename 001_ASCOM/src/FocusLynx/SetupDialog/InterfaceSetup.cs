@@ -117,7 +117,7 @@ namespace ASCOM.FocusLynx.SetupDialog
         private void LoadInstancesToTable()
         {
             // if there are not hubs loaded somehow open the add hub form
-            if (Jalrobex.FocuserManager.DeviceInstanceManager.Hubs.Count < 1)
+            if (CrossCOM.Focuser.API.HubStorage.Hubs.Count < 1)
             {
                 // If the add form closes with still no hubs, this path runs again, so the add form
                 // keeps reopening until at least one hub exists.
@@ -134,12 +134,12 @@ namespace ASCOM.FocusLynx.SetupDialog
             this.tabControlInstances.TabPages.Clear();
 
             // Sort our instances so we can display them properly
-            List<int> instancesToLoopThrough = Jalrobex.FocuserManager.DeviceInstanceManager.Hubs.Keys.ToList();
+            List<int> instancesToLoopThrough = CrossCOM.Focuser.API.HubStorage.Hubs.GetKeys();
             // Hub IDs are sorted, so tabs appear in ascending hub ID order.
             instancesToLoopThrough.Sort();
 
             // Grab a list of availiable serial ports from the first hub
-            List<Jalrobex.Interfaces.PortData> availPorts = Jalrobex.FocuserManager.DeviceInstanceManager.Hubs.First().Value.AvailibleSerialPorts;
+            List<Jalrobex.Interfaces.PortData> availPorts = CrossCOM.Focuser.API.HubStorage.Hubs.First().Value.AvailibleSerialPorts;
 
             // Loop through all the instances and add instance controls
             foreach (int instanceID in instancesToLoopThrough)
@@ -148,13 +148,13 @@ namespace ASCOM.FocusLynx.SetupDialog
                 // still load.
                 try
                 {
-                    Jalrobex.Interfaces.IDeviceHub currentFocuser = Jalrobex.FocuserManager.DeviceInstanceManager.Hubs[instanceID];
+                    Jalrobex.Interfaces.IDeviceHub currentFocuser = CrossCOM.Focuser.API.HubStorage.Hubs.GetValue(instanceID);
 
                     // Create a new tab page to store our hub settings control inside of
                     string tabTitle = "FocusLynx Hub: ";
-                    // Legacy and ThirdLynx controllers get their own prefix; any other controller
+                    // LSI and ThirdLynx controllers get their own prefix; any other controller
                     // keeps "FocusLynx Hub: ".
-                    if (currentFocuser.HubController.Controller == Jalrobex.Interfaces.Controllers.Legacy)
+                    if (currentFocuser.HubController.Controller == Jalrobex.Interfaces.Controllers.LSI)
                         tabTitle = "LSI: ";
                     else if (currentFocuser.HubController.Controller == Jalrobex.Interfaces.Controllers.ThirdLynx)
                         tabTitle = "ThirdLynx: ";
@@ -239,7 +239,7 @@ namespace ASCOM.FocusLynx.SetupDialog
                                     UnregisterASCOM();
 
                                     // Remove the device from our remote server
-                                    Jalrobex.FocuserManager.DeviceInstanceManager.RemoveInstance(hsc.HubID);
+                                    CrossCOM.Focuser.API.HubStorage.RemoveInstance(hsc.HubID);
 
                                     // Pause to let Remote Server cleanup
                                     System.Threading.Thread.Sleep(2500);

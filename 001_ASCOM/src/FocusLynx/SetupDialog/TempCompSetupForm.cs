@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using CrossCOM.Focuser;
+using Jalrobex.Interfaces;
 
 namespace ASCOM.FocusLynx.SetupDialog
 {

@@ -1,7 +1,8 @@
-using JalrobexDriverTools;
+using Jalrobex.Interfaces;
 using CrossCOM.Focuser;
-using CrossCOM.Server.Logging;
+using CrossCOM.Server;
 using System;
+using System.Linq;
 using System.Net.Http;
 using System.Web.Http;
 using System.Web.Http.Description;
@@ -33,7 +34,7 @@ namespace CrossCOM.Focuser.API
         {
             // Two device numbers share one hub, so the hub is found from DeviceNumber / 2, rounded
             // down; device 3 reads hub 1.
-            return HubStorage.Hubs.GetValue(Convert.ToInt32(Math.Floor((double)DeviceNumber / 2))).AvailibleSerialPorts;
+            return HubStorage.Hubs.GetValue(Convert.ToInt32(Math.Floor((double)DeviceNumber / 2))).AvailibleSerialPorts.Select(p => p.Name).ToArray();
         }
 
         [Route("setup/v1/focuslynx/{DeviceNumber}/wifiips")]

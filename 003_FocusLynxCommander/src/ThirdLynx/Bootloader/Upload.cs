@@ -37,6 +37,7 @@ namespace ThirdLynx.Bootloader
                 Arguments = _arguments,
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
+                RedirectStandardError = true, // bossac reports its errors ("No device found on ...") on stderr
                 CreateNoWindow = true
             };
             using (p)
@@ -44,8 +45,10 @@ namespace ThirdLynx.Bootloader
                 // The handler must be attached before BeginOutputReadLine, or early lines are
                 // lost.
                 p.OutputDataReceived += OutputHandler;
+                p.ErrorDataReceived += OutputHandler;
                 p.Start();
                 p.BeginOutputReadLine();
+                p.BeginErrorReadLine();
                 // WaitForExit() with no timeout also waits for the redirected output to drain, so
                 // every line reaches OutputHandler before the process is disposed; a hung tool
                 // blocks the caller forever.

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using ASCOM;
 using Jalrobex;
 using TorriTor;
+using FocusLynxHubV3 = TorriTor.HubRev3;
 
 namespace ASCOM.FocusLynx.SetupDialog.WiFi
 {

@@ -1,0 +1,232 @@
+using System;
+using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Windows.Forms;
+using ASCOM.FocusLynx.SetupDialog;
+using ASCOM.Utilities;
+using CrossCOM.Focuser.API;
+using FocusLynx.Tests.CommanderDialogs;
+using FocusLynx.Tests.Support;
+using Jalrobex.Interfaces;
+using Microsoft.Win32;
+using TorriTor;
+using Xunit;
+
+namespace FocusLynx.Tests.SetupDialog
+{
+    /// <summary>
+    /// The driver's setup dialog on hub 0, driven through its controls against the hub device
+    /// stand-in (Ui of the CommanderDialogs tests answers the boxes each step opens).
+    /// </summary>
+    public class SetupDialogTests : IDisposable
+    {
+        readonly HubRev3 hub = HubStorage.Hubs.GetValue(0);
+
+        public SetupDialogTests()
+        {
+            hub.DisconnectHub();
+            HubDeviceRunner.Reset();
+        }
+
+        public void Dispose()
+        {
+            hub.DisconnectHub();
+            HubDeviceRunner.Reset();
+        }
+
+        /// <summary>Runs open (which shows a modal form T) and hands the form to script; rethrows its failure.</summary>
+        static void Drive<T>(Action open, Action<T> script) where T : Form
+        {
+            Exception failure = null;
+            var seen = Ui.Answering(open, f =>
+            {
+                if (f is T t)
+                    try { script(t); } catch (Exception e) { failure = e; }
+                return true;
+            });
+            if (failure != null) ExceptionDispatchInfo.Capture(failure).Throw();
+            Assert.Contains(typeof(T).Name, seen);
+        }
+
+        static void Dialog(Action<InterfaceSetup> script)
+        {
+            Drive(() => { using (var f = new InterfaceSetup(0, 1)) f.ShowDialog(); }, script);
+        }
+
+        static TabControl Tabs(InterfaceSetup f) { return Ui.Get<TabControl>(f, "tabControlInstances"); }
+
+        static HubSettingsControl HubTab(InterfaceSetup f, int hubID)
+        {
+            return Tabs(f).TabPages.Cast<TabPage>().Select(p => (HubSettingsControl)p.Controls[0]).Single(h => h.HubID == hubID);
+        }
+
+        static T C<T>(object o, string name) { return Ui.Get<T>(o, name); }
+
+        static string[] Click(object o, string button, params string[] answers)
+        {
+            return Ui.Answering(() => C<Button>(o, button).PerformClick(), answers).ToArray();
+        }
+
+        [Fact]
+        public void DriverSetupDialogConnectsByEthernetAndSerialAndOkSavesTheMethod()
+        {
+            string serial = HubDeviceRunner.SerialPort();
+            hub.IPPort = HubDeviceRunner.Port;
+            hub.COMPortName = "";
+            hub.ConnectionMethod = ConnectionMethods.Serial;
+
+            var driver = new ASCOM.FocusLynx.Focuser1.Focuser(0);
+            Drive<InterfaceSetup>(() => driver.SetupDialog(), f =>
+            {
+                var h = HubTab(f, 0);
+                Assert.False(C<GroupBox>(C<FocuserSettingsControl>(h, "focuserSettingsControl1"), "groupBoxFocuser").Enabled);
+
+                // An invalid address is refused and the saved method stays
+                C<RadioButton>(h, "EthernetRB").Checked = true;
+                C<ComboBox>(h, "IPAddrCB").Text = "127.0.0.300";
+                Assert.Contains("Invalid IP Address: The IP Address that has been entered is not valid.", Click(h, "ConnectBTN"));
+                Assert.Equal(ConnectionMethods.Serial, hub.ConnectionMethod);
+
+                C<ComboBox>(h, "IPAddrCB").Text = "127.0.0.1";
+                Click(h, "ConnectBTN");
+                Assert.True(hub.IsHubConnected);
+                Assert.Equal("2.3.0", C<Label>(h, "firmVerLbl").Text);
+                Assert.False(C<Button>(h, "ConnectBTN").Enabled);
+                Assert.True(C<GroupBox>(C<FocuserSettingsControl>(h, "focuserSettingsControl1"), "groupBoxFocuser").Enabled);
+
+                // The LED brightness is sent when the trackbar is left
+                C<TrackBar>(h, "LEDTrackbar").Value = 40;
+                Ui.Call(h, "LEDTrackbar_Scroll", h, EventArgs.Empty);
+                Assert.Contains("|2.3.0|40|", HubDeviceRunner.Send("<HINFO>"));
+
+                Click(h, "DisconnectBTN", "Yes");
+                Assert.True(Ui.WaitFor(() => C<Button>(h, "ConnectBTN").Enabled));
+
+                C<RadioButton>(h, "SerialRB").Checked = true;
+                var ports = C<ComboBox>(h, "ComPortNameCB");
+                ports.SelectedItem = ports.Items.Cast<PortData>().Single(p => p.Port == serial);
+                Click(h, "ConnectBTN");
+                Assert.Equal(ConnectionMethods.Serial, hub.ConnectionMethod);
+                Assert.Equal("2.3.0", C<Label>(h, "firmVerLbl").Text);
+                Click(h, "DisconnectBTN", "Yes");
+                Assert.True(Ui.WaitFor(() => C<Button>(h, "ConnectBTN").Enabled));
+
+                // OK saves the method and address chosen while disconnected
+                C<RadioButton>(h, "EthernetRB").Checked = true;
+                C<ComboBox>(h, "IPAddrCB").Text = "127.0.0.1";
+                Click(f, "buttonOK");
+            });
+
+            Assert.Equal(ConnectionMethods.Ethernet, hub.ConnectionMethod);
+            Dialog(f =>
+            {
+                var h = HubTab(f, 0);
+                Assert.True(C<RadioButton>(h, "EthernetRB").Checked);
+                Assert.Equal("127.0.0.1", C<ComboBox>(h, "IPAddrCB").Text);
+            });
+        }
+
+        [Fact]
+        public void FocuserSettingsAndTempCompFormWriteToTheDevice()
+        {
+            HubDeviceRunner.PointAtDevice(hub);
+            hub.ConnectHub();
+            Dialog(f =>
+            {
+                var fs = C<FocuserSettingsControl>(HubTab(f, 0), "focuserSettingsControl1");
+                Assert.Equal("Focuser 1", C<TextBox>(fs, "NicknameTB").Text);
+                C<TextBox>(fs, "NicknameTB").Text = "Scope";
+                C<TextBox>(fs, "DeviceTypeTB").Text = "OD";
+                C<NumericUpDown>(fs, "StepSizeNUD").Value = 2.5m;
+                Click(fs, "ApplyBTN");
+                Assert.StartsWith("<!|Scope|OD|", HubDeviceRunner.Send("<F1CONFIG>"));
+                Assert.Equal(2.5, hub.Focuser1.StepSize);
+
+                Drive<ASCOM.FocusLynx.SetupDialog.TempCompSetupForm>(() => C<Button>(fs, "TempCompBTN").PerformClick(), t =>
+                {
+                    C<TextBox>(t, "CoeffA").Text = "12";
+                    C<TextBox>(t, "IntB").Text = "-30";
+                    C<TextBox>(t, "NameC").Text = "Cold";
+                    C<RadioButton>(t, "ModeD").Checked = true;
+                    Click(t, "ApplyBTN");
+                    Click(t, "CloseBTN");
+                });
+            });
+            Assert.Equal(12, hub.Focuser1.GetTempCoeffValue('A'));
+            Assert.Equal(-30, hub.Focuser1.GetTempCompIntercept('B'));
+            Assert.Equal("Cold", hub.Focuser1.GetTempCoeffName('C'));
+            Assert.Equal('D', hub.Focuser1.TempCompMode);
+        }
+
+        [Fact]
+        public void WiFiFormScansAndAppliesTheNetworkAndWiredFormTheAddress()
+        {
+            HubDeviceRunner.PointAtDevice(hub);
+            hub.ConnectHub();
+            Dialog(f =>
+            {
+                var h = HubTab(f, 0);
+                Drive<NetworkConfigForm>(() => C<Button>(h, "WiFiSetupBTN").PerformClick(), w =>
+                {
+                    Assert.Equal("FocusLynx", C<Label>(w, "CurrentNetworkNameLBL").Text);
+                    Assert.Equal("Open (No Security)", C<Label>(w, "CurrentSecurityTypeLBL").Text);
+                    Drive<WiFiScannerForm>(() => C<Button>(w, "buttonScan").PerformClick(), s =>
+                    {
+                        var list = C<ListBox>(s, "NetworksLB");
+                        Assert.Equal(new[] { "Observatory", "Dome", "Guest" }, list.Items.Cast<WiFiNetwork>().Select(n => n.IndexedNetworkSSID));
+                        list.SelectedIndex = 0;
+                        Click(s, "SelectBTN");
+                    });
+                    Assert.Equal("Observatory", C<TextBox>(w, "NameBox").Text);
+                    Assert.Equal("WPA With Passphrase", C<ComboBox>(w, "TypeBox").Text);
+                    C<TextBox>(w, "KeyBox").Text = "clear skies";
+                    Assert.Contains("Network Reconfiguring In Progress: Wi-Fi network information updated. Wait approximately 30 seconds for the focuser hub to reconfigure itself, then use the setup dialog to reconnect to the hub.", Click(w, "ApplyButton"));
+                });
+                Assert.Contains("|Observatory|B|clear skies|", HubDeviceRunner.Send("<HWIFI>"));
+
+                Click(h, "ConnectBTN");
+                Drive<WiredIPSettings>(() => C<Button>(h, "buttonWiredSetup").PerformClick(), w =>
+                {
+                    Assert.True(C<CheckBox>(w, "DHCPCB").Checked);
+                    C<CheckBox>(w, "DHCPCB").Checked = false;
+                    C<TextBox>(w, "IPAddressTB").Text = "192.168.1.500";
+                    Assert.Contains("Invalid IP Address: The IP Address that has been entered is not valid.", Click(w, "ApplyBTN"));
+                    C<TextBox>(w, "IPAddressTB").Text = "192.168.1.50";
+                    Click(w, "ApplyBTN");
+                });
+                Assert.Equal("<!|0|192.168.1.50|255.255.0.0|0.0.0.0>", HubDeviceRunner.Send("<HIP|W>"));
+                Assert.False(hub.IsHubConnected);
+            });
+        }
+
+        [Fact]
+        public void AddHubRegistersItsDriversAndRemoveHubUnregistersThemButKeepsHub0()
+        {
+            int added = -1;
+            Dialog(f =>
+            {
+                int tabs = Tabs(f).TabCount;
+                var before = HubStorage.Hubs.GetKeys();
+                Drive<ASCOM.FocusLynx.SetupDialog.Instances.AddFocusLynxHub>(() => C<ToolStripMenuItem>(f, "addNewDeviceToolStripMenuItem").PerformClick(),
+                    a => C<Button>(a, "buttonAdd").PerformClick());
+                added = HubStorage.Hubs.GetKeys().Except(before).Single();
+                Assert.Equal(tabs + 1, Tabs(f).TabCount);
+                Assert.NotNull(Registry.ClassesRoot.OpenSubKey($"ASCOM.FocusLynx{added * 2 + 2}.Focuser\\CLSID"));
+                Assert.True(new Profile { DeviceType = "Focuser" }.IsRegistered($"ASCOM.FocusLynx{added * 2 + 1}.Focuser"));
+
+                var remove = C<ToolStripMenuItem>(f, "removeSelectedDeviceToolStripMenuItem");
+                Tabs(f).SelectedIndex = 0;
+                Assert.Contains("You cannot remove the default hub.", string.Join("\n", Ui.Answering(() => remove.PerformClick(), "Yes", "OK")));
+                Assert.Equal(tabs + 1, Tabs(f).TabCount);
+
+                Tabs(f).SelectedTab = HubTab(f, added).Parent as TabPage;
+                Ui.Answering(() => remove.PerformClick(), "Yes");
+                Assert.Equal(tabs, Tabs(f).TabCount);
+                Assert.False(HubStorage.Hubs.ContainsKey(added));
+                Assert.Null(Registry.ClassesRoot.OpenSubKey($"ASCOM.FocusLynx{added * 2 + 1}.Focuser"));
+                Assert.False(new Profile { DeviceType = "Focuser" }.IsRegistered($"ASCOM.FocusLynx{added * 2 + 2}.Focuser"));
+                Assert.True(new Profile { DeviceType = "Focuser" }.IsRegistered("ASCOM.FocusLynx.Focuser"));
+            });
+        }
+    }
+}
