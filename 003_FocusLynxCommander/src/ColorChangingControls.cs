@@ -24,11 +24,18 @@ namespace FocusLynx_Commander
         }
 
         /// <summary>
-        /// A tool strip also recolours its items and their drop-down items.
+        /// A tool strip also recolours its items and their drop-down items. Its colours are set on
+        /// the strip itself, as Mono's ToolStrip keeps them apart from the Control ones.
         /// </summary>
         internal static void SetColorMode(Control c, ColorModes mode)
         {
-            if (mode == ColorModes.NightMode)
+            if (c is ToolStrip ts)
+            {
+                ts.BackColor = mode == ColorModes.NightMode ? Color.Black : SystemColors.Control;
+                ts.ForeColor = mode == ColorModes.NightMode ? Color.Red : SystemColors.ControlText;
+                SetColorMode(ts.Items, mode);
+            }
+            else if (mode == ColorModes.NightMode)
             {
                 c.BackColor = Color.Black;
                 c.ForeColor = Color.Red;
@@ -38,8 +45,6 @@ namespace FocusLynx_Commander
                 c.ResetBackColor();
                 c.ResetForeColor();
             }
-            if (c is ToolStrip ts)
-                SetColorMode(ts.Items, mode);
         }
 
         private static void SetColorMode(ToolStripItemCollection items, ColorModes mode)

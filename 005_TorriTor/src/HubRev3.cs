@@ -198,9 +198,20 @@ namespace TorriTor
                     {
                         serialPort = new SerialPort(COMPortName, BaudRate, Parity.None, 8, StopBits.One)
                         { ReadTimeout = ReplyTimeout, WriteTimeout = ReplyTimeout };
-                        serialPort.Open();
-                        serialPort.DiscardInBuffer();
-                        stream = serialPort.BaseStream;
+                        try
+                        {
+                            serialPort.Open();
+                            serialPort.DiscardInBuffer();
+                            stream = serialPort.BaseStream;
+                        }
+                        catch (IOException) when (File.Exists(COMPortName))
+                        {
+                            // A virtual port without modem control lines (a pseudo terminal, as
+                            // made by serial-to-network bridges) refuses the DTR setting made on
+                            // opening; it carries the bytes as a plain character device.
+                            serialPort = null;
+                            stream = new FileStream(COMPortName, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+                        }
                     }
                     else
                     {
@@ -289,7 +300,7 @@ namespace TorriTor
                     bool inFrame = false;
                     while (true)
                     {
-                        int b = stream.ReadByte();
+                        int b = ReadByte();
                         if (b < 0) throw new EndOfStreamException("The hub closed the connection.");
                         if (b == '<') { inFrame = true; reply.Clear(); }
                         else if (b == '>' && inFrame) break;
@@ -305,6 +316,19 @@ namespace TorriTor
                     throw new IOException("The connection to the focuser hub was lost.", ex);
                 }
             }
+        }
+
+        /// <summary>
+        /// Reads one byte, waiting at most the reply timeout also on streams without timeouts.
+        /// </summary>
+        private int ReadByte()
+        {
+            if (stream.CanTimeout) return stream.ReadByte();
+            var buffer = new byte[1];
+            var read = stream.ReadAsync(buffer, 0, 1);
+            try { if (!read.Wait(ReplyTimeout)) throw new TimeoutException("The hub did not answer."); }
+            catch (AggregateException ex) { throw new IOException(ex.InnerException.Message, ex.InnerException); }
+            return read.Result == 0 ? -1 : buffer[0];
         }
 
         private void Log(string message, LogEventLevel level)
@@ -335,13 +359,13 @@ namespace TorriTor
         public bool KeyPadConnected { get; private set; }
 
         /// <summary>
-        /// The address of the hub's wired network port.
+        /// The address of the hub's wired network port; while disconnected, the one last read.
         /// </summary>
         public IPAddress WiredIPAddress
         {
-            get { ReadHubInfo(); return wiredIPAddress; }
+            get { if (IsHubConnected) ReadHubInfo(); return wiredIPAddress; }
         }
-        private IPAddress wiredIPAddress = IPAddress.None;
+        private IPAddress wiredIPAddress = IPAddress.Any;
 
         private void ReadHubInfo()
         {
@@ -389,7 +413,14 @@ namespace TorriTor
         public string WiFiNetworkSecurityMode { get { return WiFiInfo[5]; } }
         public string WiFiNetworkSecurityKey { get { return WiFiInfo[6]; } }
         public int WiFiNetworkWepKeyIndex { get { return int.Parse(WiFiInfo[7], CultureInfo.InvariantCulture); } }
-        public IPAddress WiFiIPAddress { get { return IPAddress.Parse(WiFiInfo[8]); } }
+        /// <summary>
+        /// The Wi-Fi module's address; while disconnected, the one last read.
+        /// </summary>
+        public IPAddress WiFiIPAddress
+        {
+            get { if (IsHubConnected) wifiIPAddress = IPAddress.Parse(WiFiInfo[8]); return wifiIPAddress; }
+        }
+        private IPAddress wifiIPAddress = IPAddress.Any;
 
         /// <summary>
         /// A one-line state of the Wi-Fi module for the user.

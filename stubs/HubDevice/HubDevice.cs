@@ -1,8 +1,11 @@
 // Stand-in for the focuser hub device (the hardware with two focusers), so that the programs can
 // run without one. It speaks the hub protocol written down at the top of TorriTor's HubRev3 on
 // TCP 127.0.0.1:<port> (a serial port is made by socat joining a pty to that port) and, with the
-// "udp" argument, answers the network discovery broadcast on UDP 30303.
-//   mono HubDevice.exe <tcpPort> [udp]
+// "udp" argument, answers the network discovery broadcast on UDP 30303. With "stdin" it ends when
+// its standard input closes (so a test that started it cannot leave it behind).
+//   mono HubDevice.exe <tcpPort> [udp] [stdin]
+// Beyond the protocol, tests change the physical world with <FnSIMTEMP|celsius> (the probe's
+// reading, fixed from then on) and <FnSIMPROBE|0/1> (probe unplugged/plugged).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -36,8 +39,9 @@ namespace HubDevice
         internal int Target;
         internal bool Homed;
         internal bool Homing;
+        internal double? SimulatedTemperature;
 
-        internal FocuserState(int number) { Reset(number); }
+        internal FocuserState(int number) { Reset(number); ResetWorld(); }
 
         internal void Reset(int number)
         {
@@ -46,12 +50,20 @@ namespace HubDevice
             MaxStep = 125440;
             MaxIncrement = 125440;
             StepSize = 0.1;
-            TempCompAvailable = true;
             TempCompMode = 'A';
             TempComp = false;
             for (int i = 0; i < 5; i++) { Coefficients[i] = 0; Intercepts[i] = 0; Names[i] = "Mode " + (char)('A' + i); }
             Position = Target = MaxStep / 2;
             Homed = Homing = false;
+        }
+
+        /// <summary>
+        /// The physical side: probe plugged in, reading the room's temperature.
+        /// </summary>
+        internal void ResetWorld()
+        {
+            TempCompAvailable = true;
+            SimulatedTemperature = null;
         }
 
         /// <summary>
@@ -106,6 +118,8 @@ namespace HubDevice
         /// </summary>
         private static double Temperature(int focuser)
         {
+            double? simulated = focusers[focuser - 1].SimulatedTemperature;
+            if (simulated.HasValue) return simulated.Value;
             return Math.Round(20.0 - focuser * 0.5 - (DateTime.UtcNow - started).TotalMinutes * 0.1, 1);
         }
 
@@ -114,13 +128,14 @@ namespace HubDevice
             int port;
             if (args.Length < 1 || !int.TryParse(args[0], out port))
             {
-                Console.Error.WriteLine("usage: HubDevice.exe <tcpPort> [udp]");
+                Console.Error.WriteLine("usage: HubDevice.exe <tcpPort> [udp] [stdin]");
                 return 2;
             }
             ResetHub();
             var listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
             if (args.Contains("udp")) new Thread(AnswerDiscovery) { IsBackground = true }.Start();
+            if (args.Contains("stdin")) new Thread(() => { while (Console.In.ReadLine() != null) { } Environment.Exit(0); }) { IsBackground = true }.Start();
             new Thread(Motion) { IsBackground = true }.Start();
             Console.WriteLine("HubDevice listening on 127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
             while (true)
@@ -213,7 +228,10 @@ namespace HubDevice
                 switch (a[0])
                 {
                     case "HINFO": return Fields(controllerID, firmware, led, true, wifiAttached, wiredIP[1], keyPad);
-                    case "HRESET": ResetHub(); focusers[0].Reset(1); focusers[1].Reset(2); return "";
+                    case "HRESET":
+                        ResetHub();
+                        for (int i = 0; i < 2; i++) { focusers[i].Reset(i + 1); focusers[i].ResetWorld(); }
+                        return "";
                     case "HLED":
                         int l = Int(a[1]);
                         if (l < 0 || l > 100) throw new ArgumentException("LED brightness must be 0 to 100");
@@ -304,6 +322,8 @@ namespace HubDevice
                     if (a[1].Length != 2) throw new ArgumentException("device type is two letters");
                     f.DeviceType = a[1]; return "";
                 case "RESET": f.Reset(n); return "";
+                case "SIMTEMP": f.SimulatedTemperature = double.Parse(a[1], CultureInfo.InvariantCulture); return "";
+                case "SIMPROBE": f.TempCompAvailable = a[1] == "1"; if (!f.TempCompAvailable) f.TempComp = false; return "";
                 default: throw new ArgumentException("unknown command F" + n + cmd);
             }
         }

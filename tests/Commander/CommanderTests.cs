@@ -53,11 +53,12 @@ namespace FocusLynx.Tests.Commander
             Settings.Reset();
         }
 
-        FocusLynx_Commander.Commander Open()
+        /// <summary>Shows a new window until its first status poll; returns the boxes it raised.</summary>
+        System.Collections.Generic.List<string> Open()
         {
             window = new FocusLynx_Commander.Commander();
-            Ui.Answering(() => { window.Show(); Ui.WaitFor(() => window.Visible); });
-            return window;
+            return Ui.Answering(() => { window.Show(); Ui.WaitFor(() => !Ctl<Button>(Panel(1), "buttonFocuserMoveIn").Enabled); }, f => f != window)
+                .Where(s => s != window.Name).ToList();
         }
 
         ToolStripMenuItem Menu(string name) { return Ui.Get<ToolStripMenuItem>(window, name); }
@@ -240,9 +241,8 @@ namespace FocusLynx.Tests.Commander
         {
             Settings["F1FocusOffsets"] = new StringCollection { "bad", "near|10", "far|20" };
             Settings["F1FocusPresets"] = new StringCollection { "bad", "low|100", "high|200" };
-            window = new FocusLynx_Commander.Commander();
-            var seen = Ui.Answering(() => { window.Show(); Ui.WaitFor(() => window.Visible); });
-            Assert.Empty(seen);
+            Settings.Save();
+            Assert.Empty(Open());
             Assert.Equal(new[] { "near : 10", "far : 20" }, Ctl<Panel>(Panel(1), "F1FocusOffsetPanel").Controls.Cast<Control>().Select(c => c.Text));
             Assert.Equal(new[] { "low : 100", "high : 200" }, Ctl<Panel>(Panel(1), "F1AbsolutePresetPanel").Controls.Cast<Control>().Select(c => c.Text));
             Assert.Equal(2, ((StringCollection)Settings["F1FocusOffsets"]).Count);

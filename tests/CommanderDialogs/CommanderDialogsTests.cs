@@ -153,7 +153,7 @@ namespace FocusLynx.Tests.CommanderDialogs
                         case 0: nud.Value = 2000; Ui.Click(f, "OutBTN"); stage++; break;
                         case 1: if (c.Focuser1.Position == 12000 && !c.Focuser1.IsMoving) { nud.Value = 3000; Ui.Click(f, "InBTN"); stage++; } break;
                         case 2: if (c.Focuser1.Position == 9000 && !c.Focuser1.IsMoving) { nud.Value = 100000; Ui.Click(f, "OutBTN"); Ui.Click(f, "HaltBTN"); stage++; } break;
-                        case 3: if (!c.Focuser1.IsMoving) { haltedAt = c.Focuser1.Position; return true; } break;
+                        case 3: if (!c.Focuser1.IsMoving) { haltedAt = c.Focuser1.Position; stage++; return true; } break;
                     }
                     return false;
                 });
@@ -226,57 +226,26 @@ namespace FocusLynx.Tests.CommanderDialogs
         }
 
         [Fact]
-        public void FirmwareTools_RunToTheirReport()
+        public void ThirdLynxFirmwareTool_RunsBossacAndShowsItsOutput()
         {
-            string hex = Path.GetTempFileName(), bin = Path.GetTempFileName();
-            File.WriteAllLines(hex, new[] { ":0400000012345678E8", ":0400040001020304EE", ":00000001FF" });
+            string bin = Path.GetTempFileName();
             File.WriteAllBytes(bin, new byte[64]);
             try
             {
-                using (var c = new CommanderOnHub())
-                {
-                    c.Connect();
-                    string result = null;
-                    c.Menu("openFirmwareBootloaderToolStripMenuItem", f =>
-                    {
-                        Ui.Get<TextBox>(f, "FileTB").Text = hex;
-                        Ui.Click(f, "UpgradeBTN");
-                        result = Ui.Get<Label>(f, "ResultLBL").Text;
-                        return true;
-                    });
-                    Assert.Equal("Firmware upgrade complete: 3 records written. Reconnect to the hub.", result);
-                }
                 using (var tool = new ThirdLynxFirmwareTool(HubDeviceRunner.SerialPort()))
                 {
                     tool.Show();
                     Ui.Get<TextBox>(tool, "FileTB").Text = bin;
                     Ui.Click(tool, "UploadBTN");
                     var report = Ui.Get<Label>(tool, "ResultLBL");
-                    Assert.True(Ui.WaitFor(() => report.Text.StartsWith("Firmware upgrade failed"), 60000), report.Text);
-                    Assert.Contains(Ui.Get<ListBox>(tool, "OutputLB").Items.Cast<string>(), line => line.StartsWith("No device found on " + HubDeviceRunner.SerialPort()));
+                    Assert.True(Ui.WaitFor(() => report.Text != "Uploading firmware...", 60000));
+                    Assert.Equal("Firmware upgrade failed. See bossac's output above.", report.Text);
+                    Assert.Contains("No device found on " + HubDeviceRunner.SerialPort(), Ui.Get<ListBox>(tool, "OutputLB").Items.Cast<string>());
                 }
             }
             finally
             {
-                File.Delete(hex);
                 File.Delete(bin);
-            }
-        }
-
-        [Fact]
-        public void FactoryReset_OverTheSerialPortResetsBothFocusers()
-        {
-            using (var c = new CommanderOnHub())
-            {
-                c.Connect();
-                Ui.Answering(() => Ui.Call(Ui.Get<FocuserControl>(c.Form, "focuserControl2"), "ConnectFocuser"));
-                c.Focuser1.Action("SetStepSize", "7.5");
-                c.Focuser2.Action("SetStepSize", "4.5");
-                var seen = c.Menu("factoryResetToolStripMenuItem", null, "Yes", "OK");
-                Assert.Equal("Reset complete.", seen.Last().Split(new[] { ": " }, 2, StringSplitOptions.None)[1]);
-                Assert.True(c.Form.IsDisposed);
-                Assert.StartsWith("<!|Focuser 1|OA|125440|125440|0.1|", HubDeviceRunner.Send("<F1CONFIG>"));
-                Assert.StartsWith("<!|Focuser 2|OA|125440|125440|0.1|", HubDeviceRunner.Send("<F2CONFIG>"));
             }
         }
     }

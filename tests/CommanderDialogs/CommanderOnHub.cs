@@ -11,8 +11,9 @@ using Jalrobex.Interfaces;
 namespace FocusLynx.Tests.CommanderDialogs
 {
     /// <summary>
-    /// The Commander on screen with hub 0 of the driver pointed at the hub device stand-in over
-    /// the socat serial port (drivers registered once per process, device back to factory state).
+    /// The Commander on screen with hub 0 of the driver pointed at the hub device stand-in, by TCP
+    /// or over the socat serial port (drivers registered once per process, device back to factory
+    /// state).
     /// Closing it answers whatever boxes closing raises.
     /// </summary>
     internal sealed class CommanderOnHub : IDisposable
@@ -20,7 +21,7 @@ namespace FocusLynx.Tests.CommanderDialogs
         static bool registered;
         public readonly FocusLynx_Commander.Commander Form;
 
-        public CommanderOnHub()
+        public CommanderOnHub(bool serial = false)
         {
             if (!registered)
             {
@@ -29,7 +30,7 @@ namespace FocusLynx.Tests.CommanderDialogs
                 p.WaitForExit(60000);
                 registered = true;
             }
-            HubDeviceRunner.PointAtDevice(HubStorage.Hubs.GetValue(0), serial: true);
+            HubDeviceRunner.PointAtDevice(HubStorage.Hubs.GetValue(0), serial);
             HubDeviceRunner.Reset();
             Setting("F1FocusOffsets").GetType().GetMethod("Clear").Invoke(Setting("F1FocusOffsets"), null);
             Setting("F1FocusPresets").GetType().GetMethod("Clear").Invoke(Setting("F1FocusPresets"), null);

@@ -40,17 +40,24 @@ namespace FocusLynx.Tests.CommanderDialogs
 
         public static void Click(object form, string button) { Get<Button>(form, button).PerformClick(); }
 
-        /// <summary>Pumps messages until cond holds; false after timeoutMs.</summary>
+        /// <summary>
+        /// Pumps messages until cond holds; false after timeoutMs. Boxes that pop up meanwhile
+        /// (the main window's status poll reports errors in them) are closed and written out.
+        /// </summary>
         public static bool WaitFor(Func<bool> cond, int timeoutMs = 10000)
         {
+            bool ok = false;
             var end = DateTime.UtcNow.AddMilliseconds(timeoutMs);
-            while (!cond())
+            var seen = Answering(() =>
             {
-                if (DateTime.UtcNow > end) return false;
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return true;
+                while (!(ok = cond()) && DateTime.UtcNow < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+            });
+            if (seen.Count > 0) Console.WriteLine("Closed while waiting: " + string.Join(" | ", seen));
+            return ok;
         }
 
         /// <summary>
@@ -65,15 +72,17 @@ namespace FocusLynx.Tests.CommanderDialogs
             var before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             var done = new HashSet<Form>();
             var noted = new HashSet<Form>();
+            var busy = new HashSet<Form>();
             var queue = new Queue<string>(buttons);
             var end = DateTime.UtcNow.AddSeconds(30);
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            // Nothing that may open another box runs inside the tick (Mono does not re-enter it):
+            // onForm and closes go through BeginInvoke, so the timer answers the boxes they raise.
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (before.Contains(f) || done.Contains(f) || !f.Visible) continue;
-                    if (DateTime.UtcNow > end) { seen.Add("timeout: " + f.Name); done.Add(f); f.Close(); continue; }
                     var text = f.GetType().GetField("msgbox_text", All);
                     if (text != null)
                     {
@@ -81,15 +90,23 @@ namespace FocusLynx.Tests.CommanderDialogs
                         seen.Add(f.Text + ": " + text.GetValue(f));
                         string want = queue.Count > 0 ? queue.Dequeue() : null;
                         var b = f.Controls.OfType<Button>().FirstOrDefault(x => want == null || x.Text.Replace("&", "") == want);
-                        if (b != null) b.PerformClick(); else f.Close();
+                        if (b != null) b.PerformClick(); else f.BeginInvoke((Action)f.Close);
                         continue;
                     }
                     if (noted.Add(f)) seen.Add(f.Name);
-                    if (onForm == null || onForm(f))
+                    if (busy.Contains(f)) continue;
+                    busy.Add(f);
+                    bool late = DateTime.UtcNow > end;
+                    if (late) seen.Add("timeout: " + f.Name);
+                    f.BeginInvoke((Action)(() =>
                     {
-                        done.Add(f);
-                        if (!f.IsDisposed && f.Visible) f.Close();
-                    }
+                        if (late || onForm == null || onForm(f))
+                        {
+                            done.Add(f);
+                            if (!f.IsDisposed && f.Visible) f.Close();
+                        }
+                        busy.Remove(f);
+                    }));
                 }
             };
             timer.Start();

@@ -155,6 +155,7 @@ namespace FocusLynx.Tests.Driver
             var second = new DriverAccessFocuser("ASCOM.FocusLynx.Focuser");
             var hub = HubStorage.Hubs.GetValue(0);
             var preventDisconnects = DeviceManager.PreventDisconnects;
+            var preventDispose = DeviceManager.PreventDispose;
             try
             {
                 first.Connected = true;
@@ -174,13 +175,21 @@ namespace FocusLynx.Tests.Driver
 
                 first.Connected = true;
                 second.Connected = true;
+                second.Dispose();
+                Assert.True(second.Connected);
+                DeviceManager.SetPreventDispose(() => false);
+                second.Dispose();
+                Assert.False(second.Connected);
+                Assert.True(hub.IsHubConnected);
+
                 first.Action("ForceHubDisconnect", "");
                 Assert.False(hub.IsHubConnected);
-                Assert.False(second.Connected);
+                Assert.False(first.Connected);
             }
             finally
             {
                 DeviceManager.SetPreventDisconnects(preventDisconnects);
+                DeviceManager.SetPreventDispose(preventDispose);
                 SharedResources.ForceHubDisconnect(0);
             }
         }

@@ -180,14 +180,16 @@ namespace FocusLynx.Tests.Hub
             // A relay between the hub and the stand-in, cut while the hub is connected.
             var relay = new TcpListener(IPAddress.Loopback, 0);
             relay.Start();
-            var accepted = relay.AcceptTcpClientAsync();
+            TcpClient acceptedClient = null;
+            var accept = new Thread(() => { try { acceptedClient = relay.AcceptTcpClient(); } catch { } });
+            accept.Start();
             hub.SavedIPAddress = "127.0.0.1";
             hub.IPPort = ((IPEndPoint)relay.LocalEndpoint).Port;
             hub.ConnectionMethod = ConnectionMethods.Ethernet;
             var connect = new Thread(() => { try { hub.ConnectHub(); } catch { } });
             connect.Start();
-            Assert.True(accepted.Wait(5000));
-            using (var inner = accepted.Result)
+            Assert.True(accept.Join(5000));
+            using (var inner = acceptedClient)
             using (var device = new TcpClient("127.0.0.1", HubDeviceRunner.Port))
             {
                 new Thread(() => { try { inner.GetStream().CopyTo(device.GetStream()); } catch { } }) { IsBackground = true }.Start();

@@ -184,6 +184,7 @@ namespace FocusLynx.Tests.SetupDialog
                 });
                 Assert.Contains("|Observatory|B|clear skies|", HubDeviceRunner.Send("<HWIFI>"));
 
+                Assert.True(Ui.WaitFor(() => C<Button>(h, "ConnectBTN").Enabled));
                 Click(h, "ConnectBTN");
                 Drive<WiredIPSettings>(() => C<Button>(h, "buttonWiredSetup").PerformClick(), w =>
                 {

@@ -44,16 +44,28 @@ namespace FocusLynx.Tests.Support
             port = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HubDevice.exe");
-            device = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port)
-            { UseShellExecute = false, RedirectStandardOutput = true });
+            device = Start("mono", "\"" + exe + "\" " + port + " stdin");
             if (device.StandardOutput.ReadLine() == null) throw new InvalidOperationException("HubDevice.exe did not start");
             AppDomain.CurrentDomain.ProcessExit += (s, e) => Stop();
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => Stop();
+        }
+
+        /// <summary>
+        /// Starts a helper process with its standard streams piped to this process, so it holds
+        /// none of the test runner's and sees its input close when this process ends.
+        /// </summary>
+        internal static Process Start(string file, string arguments)
+        {
+            return Process.Start(new ProcessStartInfo(file, arguments)
+            { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true });
         }
 
         private static void Stop()
         {
             foreach (var p in new[] { holder, socat, device })
                 try { if (p != null && !p.HasExited) p.Kill(); } catch { }
+            // A killed socat leaves its link behind.
+            try { if (serialPort != null) File.Delete(serialPort); } catch { }
         }
 
         /// <summary>
@@ -94,12 +106,11 @@ namespace FocusLynx.Tests.Support
                 int n = 40;
                 while (File.Exists("/dev/ttyUSB" + n)) n++;
                 string link = "/dev/ttyUSB" + n;
-                socat = Process.Start(new ProcessStartInfo("socat", "PTY,link=" + link + ",raw,echo=0 TCP:127.0.0.1:" + Port)
-                { UseShellExecute = false });
+                socat = Start("socat", "PTY,link=" + link + ",raw,echo=0 TCP:127.0.0.1:" + Port);
                 for (int i = 0; i < 50 && !File.Exists(link); i++) Thread.Sleep(100);
-                // Holds the pty open, so socat keeps running when a client closes the port.
-                holder = Process.Start(new ProcessStartInfo("sh", "-c \"exec sleep 100000 < " + link + "\"")
-                { UseShellExecute = false });
+                // Holds the pty open until this process ends, so socat keeps running when a client
+                // closes the port.
+                holder = Start("sh", "-c \"exec 3<" + link + "; read x\"");
                 return serialPort = link;
             }
         }

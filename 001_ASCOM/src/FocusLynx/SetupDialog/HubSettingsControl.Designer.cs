@@ -308,7 +308,7 @@ namespace ASCOM.FocusLynx.SetupDialog
             // 
             // label7
             // 
-            this.label7.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.label7.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.label7.AutoSize = true;
             this.label7.Location = new System.Drawing.Point(228, 16);
             this.label7.Name = "label7";
@@ -328,7 +328,7 @@ namespace ASCOM.FocusLynx.SetupDialog
             // 
             // label13
             // 
-            this.label13.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.label13.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.label13.Location = new System.Drawing.Point(393, 62);
             this.label13.Name = "label13";
             this.label13.Size = new System.Drawing.Size(101, 17);
