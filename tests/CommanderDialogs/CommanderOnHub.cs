@@ -32,9 +32,7 @@ namespace FocusLynx.Tests.CommanderDialogs
             }
             HubDeviceRunner.PointAtDevice(HubStorage.Hubs.GetValue(0), serial);
             HubDeviceRunner.Reset();
-            Setting("F1FocusOffsets").GetType().GetMethod("Clear").Invoke(Setting("F1FocusOffsets"), null);
-            Setting("F1FocusPresets").GetType().GetMethod("Clear").Invoke(Setting("F1FocusPresets"), null);
-            Setting("PosDisplayUnits", "Steps");
+            ResetSettings();
             Form = new FocusLynx_Commander.Commander();
             Form.Show();
             Ui.WaitFor(() => Form.Visible);
@@ -66,6 +64,16 @@ namespace FocusLynx.Tests.CommanderDialogs
         {
             get { return typeof(FocusLynx_Commander.Commander).Assembly.GetType("FocusLynx_Commander.Properties.Settings").GetProperty("Default").GetValue(null); }
         }
+        /// <summary>The settings the tests change, back to their defaults (saved).</summary>
+        static void ResetSettings()
+        {
+            ((System.Collections.Specialized.StringCollection)Setting("F1FocusOffsets")).Clear();
+            ((System.Collections.Specialized.StringCollection)Setting("F1FocusPresets")).Clear();
+            Setting("PosDisplayUnits", "Steps");
+            Setting("UpdateServiceAddress", "http://127.0.0.1:8000/");
+            SettingsDefault.GetType().GetMethod("Save").Invoke(SettingsDefault, null);
+        }
+
         public static object Setting(string name) { return SettingsDefault.GetType().GetProperty(name).GetValue(SettingsDefault); }
         public static void Setting(string name, object value) { SettingsDefault.GetType().GetProperty(name).SetValue(SettingsDefault, value); }
 
@@ -75,6 +83,7 @@ namespace FocusLynx.Tests.CommanderDialogs
                 Ui.Answering(() => Form.Close());
             foreach (var f in Application.OpenForms.Cast<Form>().ToList())
                 f.Close();
+            ResetSettings();
         }
     }
 }

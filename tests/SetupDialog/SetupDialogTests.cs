@@ -1,11 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using ASCOM.FocusLynx.SetupDialog;
 using ASCOM.Utilities;
 using CrossCOM.Focuser.API;
-using FocusLynx.Tests.CommanderDialogs;
 using FocusLynx.Tests.Support;
 using Jalrobex.Interfaces;
 using Microsoft.Win32;
@@ -34,18 +35,51 @@ namespace FocusLynx.Tests.SetupDialog
             HubDeviceRunner.Reset();
         }
 
-        /// <summary>Runs open (which shows a modal form T) and hands the form to script; rethrows its failure.</summary>
+        /// <summary>
+        /// Runs step while a timer hands each form it opens to script once and then closes it; a
+        /// message box is recorded as "caption: text" and answered with the next of answers (else
+        /// its first button). Mono runs no timer's tick inside itself, so a script may nest Modal
+        /// for the boxes its clicks open. Forms seen after 30 s are only closed.
+        /// </summary>
+        static List<string> Modal(Action step, Action<Form> script, params string[] answers)
+        {
+            var seen = new List<string>();
+            Exception failure = null;
+            var before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            var queue = new Queue<string>(answers);
+            var end = DateTime.UtcNow.AddSeconds(30);
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f) && f.Visible && !f.InvokeRequired).ToList())
+                {
+                    before.Add(f);
+                    var text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    if (text != null)
+                    {
+                        seen.Add(f.Text + ": " + text.GetValue(f));
+                        string want = queue.Count > 0 ? queue.Dequeue() : null;
+                        var b = f.Controls.OfType<Button>().FirstOrDefault(x => want == null || x.Text.Replace("&", "") == want);
+                        if (b != null) b.PerformClick(); else f.Close();
+                        continue;
+                    }
+                    seen.Add(f.Name);
+                    try { if (script != null && DateTime.UtcNow < end) script(f); }
+                    catch (Exception x) { failure = failure ?? x; }
+                    if (!f.IsDisposed && f.Visible) f.Close();
+                }
+            };
+            timer.Start();
+            try { step(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            if (failure != null) ExceptionDispatchInfo.Capture(failure).Throw();
+            return seen;
+        }
+
+        /// <summary>Runs open (which shows a modal form T) and hands the form to script.</summary>
         static void Drive<T>(Action open, Action<T> script) where T : Form
         {
-            Exception failure = null;
-            var seen = Ui.Answering(open, f =>
-            {
-                if (f is T t)
-                    try { script(t); } catch (Exception e) { failure = e; }
-                return true;
-            });
-            if (failure != null) ExceptionDispatchInfo.Capture(failure).Throw();
-            Assert.Contains(typeof(T).Name, seen);
+            Assert.Contains(typeof(T).Name, Modal(open, f => script((T)f)));
         }
 
         static void Dialog(Action<InterfaceSetup> script)
@@ -53,18 +87,30 @@ namespace FocusLynx.Tests.SetupDialog
             Drive(() => { using (var f = new InterfaceSetup(0, 1)) f.ShowDialog(); }, script);
         }
 
-        static TabControl Tabs(InterfaceSetup f) { return Ui.Get<TabControl>(f, "tabControlInstances"); }
+        static TabControl Tabs(InterfaceSetup f) { return C<TabControl>(f, "tabControlInstances"); }
 
         static HubSettingsControl HubTab(InterfaceSetup f, int hubID)
         {
             return Tabs(f).TabPages.Cast<TabPage>().Select(p => (HubSettingsControl)p.Controls[0]).Single(h => h.HubID == hubID);
         }
 
-        static T C<T>(object o, string name) { return Ui.Get<T>(o, name); }
+        /// <summary>A private control (field) of a form or control</summary>
+        static T C<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
 
         static string[] Click(object o, string button, params string[] answers)
         {
-            return Ui.Answering(() => C<Button>(o, button).PerformClick(), answers).ToArray();
+            return Modal(() => C<Button>(o, button).PerformClick(), null, answers).ToArray();
+        }
+
+        /// <summary>Pumps messages until cond holds, at most 10 s</summary>
+        static bool WaitFor(Func<bool> cond)
+        {
+            var end = DateTime.UtcNow.AddSeconds(10);
+            while (!cond() && DateTime.UtcNow < end) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+            return cond();
         }
 
         [Fact]
@@ -96,11 +142,11 @@ namespace FocusLynx.Tests.SetupDialog
 
                 // The LED brightness is sent when the trackbar is left
                 C<TrackBar>(h, "LEDTrackbar").Value = 40;
-                Ui.Call(h, "LEDTrackbar_Scroll", h, EventArgs.Empty);
+                h.GetType().GetMethod("LEDTrackbar_Scroll", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(h, new object[] { h, EventArgs.Empty });
                 Assert.Contains("|2.3.0|40|", HubDeviceRunner.Send("<HINFO>"));
 
                 Click(h, "DisconnectBTN", "Yes");
-                Assert.True(Ui.WaitFor(() => C<Button>(h, "ConnectBTN").Enabled));
+                Assert.True(WaitFor(() => C<Button>(h, "ConnectBTN").Enabled));
 
                 C<RadioButton>(h, "SerialRB").Checked = true;
                 var ports = C<ComboBox>(h, "ComPortNameCB");
@@ -109,7 +155,7 @@ namespace FocusLynx.Tests.SetupDialog
                 Assert.Equal(ConnectionMethods.Serial, hub.ConnectionMethod);
                 Assert.Equal("2.3.0", C<Label>(h, "firmVerLbl").Text);
                 Click(h, "DisconnectBTN", "Yes");
-                Assert.True(Ui.WaitFor(() => C<Button>(h, "ConnectBTN").Enabled));
+                Assert.True(WaitFor(() => C<Button>(h, "ConnectBTN").Enabled));
 
                 // OK saves the method and address chosen while disconnected
                 C<RadioButton>(h, "EthernetRB").Checked = true;
@@ -184,7 +230,7 @@ namespace FocusLynx.Tests.SetupDialog
                 });
                 Assert.Contains("|Observatory|B|clear skies|", HubDeviceRunner.Send("<HWIFI>"));
 
-                Assert.True(Ui.WaitFor(() => C<Button>(h, "ConnectBTN").Enabled));
+                Assert.True(WaitFor(() => C<Button>(h, "ConnectBTN").Enabled));
                 Click(h, "ConnectBTN");
                 Drive<WiredIPSettings>(() => C<Button>(h, "buttonWiredSetup").PerformClick(), w =>
                 {
@@ -217,11 +263,11 @@ namespace FocusLynx.Tests.SetupDialog
 
                 var remove = C<ToolStripMenuItem>(f, "removeSelectedDeviceToolStripMenuItem");
                 Tabs(f).SelectedIndex = 0;
-                Assert.Contains("You cannot remove the default hub.", string.Join("\n", Ui.Answering(() => remove.PerformClick(), "Yes", "OK")));
+                Assert.Contains("You cannot remove the default hub.", string.Join("\n", Modal(() => remove.PerformClick(), null, "Yes", "OK")));
                 Assert.Equal(tabs + 1, Tabs(f).TabCount);
 
                 Tabs(f).SelectedTab = HubTab(f, added).Parent as TabPage;
-                Ui.Answering(() => remove.PerformClick(), "Yes");
+                Modal(() => remove.PerformClick(), null, "Yes");
                 Assert.Equal(tabs, Tabs(f).TabCount);
                 Assert.False(HubStorage.Hubs.ContainsKey(added));
                 Assert.Null(Registry.ClassesRoot.OpenSubKey($"ASCOM.FocusLynx{added * 2 + 1}.Focuser"));
