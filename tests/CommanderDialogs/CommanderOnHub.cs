@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -34,8 +35,12 @@ namespace FocusLynx.Tests.CommanderDialogs
             HubDeviceRunner.Reset();
             ResetSettings();
             Form = new FocusLynx_Commander.Commander();
+            bool shown = false;
+            Form.Shown += (s, e) => shown = true;
             Form.Show();
-            Ui.WaitFor(() => Form.Visible);
+            // The start-up update checks run on workers; they end before the test goes on, so
+            // none is cut off (and reports it in a box) when the test process unloads.
+            Ui.WaitFor(() => shown && !Ui.Get<BackgroundWorker>(Form, "backgroundWorkerNVD").IsBusy && !Ui.Get<BackgroundWorker>(Form, "backgroundWorkerNFV").IsBusy);
         }
 
         public FocuserControl Panel1 { get { return Ui.Get<FocuserControl>(Form, "focuserControl1"); } }
@@ -79,8 +84,13 @@ namespace FocusLynx.Tests.CommanderDialogs
 
         public void Dispose()
         {
+            // Its tray icon (and balloon) is disposed here, on this thread, not left to a
+            // finalizer at unload, where Mono fails on it.
+            Ui.Get<NotifyIcon>(Form, "FocusLynxAlerts").Dispose();
             if (!Form.IsDisposed)
                 Ui.Answering(() => Form.Close());
+            if (!Form.IsDisposed)
+                Form.Dispose();
             foreach (var f in Application.OpenForms.Cast<Form>().ToList())
                 f.Close();
             ResetSettings();

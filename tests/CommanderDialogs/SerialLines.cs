@@ -33,8 +33,8 @@ namespace FocusLynx.Tests.CommanderDialogs
             try
             {
                 Run("gcc", "-shared -fPIC -o \"" + lib + "\" \"" + source + "\" -ldl", null, 60000);
-                Run("mono", "\"" + Environment.GetCommandLineArgs()[0] + "\" \"" + Path.Combine(bin, "FocusLynx.Tests.dll") + "\" -noshadow -parallel none -method "
-                    + typeof(SerialPortTests).FullName + "." + test + " -xml \"" + xml + "\"", lib, 120000);
+                Run("setsid", "mono \"" + Environment.GetCommandLineArgs()[0] + "\" \"" + Path.Combine(bin, "FocusLynx.Tests.dll") + "\" -noshadow -parallel none -method "
+                    + typeof(SerialPortTests).FullName + "." + test + " -xml \"" + xml + "\"", lib, 90000);
                 return XDocument.Load(xml);
             }
             finally
@@ -48,7 +48,12 @@ namespace FocusLynx.Tests.CommanderDialogs
             var psi = new ProcessStartInfo(file, args) { UseShellExecute = false, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory };
             if (preload != null) psi.EnvironmentVariables["LD_PRELOAD"] = preload;
             using (var p = Process.Start(psi))
-                if (!p.WaitForExit(timeoutMs)) { p.Kill(); throw new TimeoutException(file + " " + args); }
+                if (!p.WaitForExit(timeoutMs))
+                {
+                    // The child run leads its own process group (setsid): end it with all it started.
+                    Process.Start("kill", "-KILL -- -" + p.Id).WaitForExit();
+                    throw new TimeoutException(file + " " + args);
+                }
         }
     }
 }
