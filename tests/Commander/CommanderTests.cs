@@ -258,13 +258,16 @@ namespace FocusLynx.Tests.Commander
             {
                 Open();
                 var hubs = Menu("hubsToolStripMenuItem").DropDownItems.Cast<ToolStripMenuItem>().ToList();
-                Assert.Equal(new[] { "FocusLynx Hub 1", "FocusLynx Hub 2" }, hubs.Select(h => h.Text));
+                // Hubs left by earlier runs on this machine are listed too.
+                var keys = HubStorage.Hubs.GetKeys().OrderBy(k => k).ToList();
+                Assert.Equal(keys.Select(k => "FocusLynx Hub " + (k + 1)), hubs.Select(h => h.Text));
                 Assert.True(hubs[0].Checked);
                 var before = Panel(1);
-                Ui.Answering(() => hubs[1].PerformClick());
+                int i = keys.IndexOf(added);
+                Ui.Answering(() => hubs[i].PerformClick());
                 Assert.NotSame(before, Panel(1));
-                Assert.True(hubs[1].Checked && !hubs[0].Checked);
-                Assert.Equal("ASCOM.FocusLynx3.Focuser", Ui.Get<string>(window, "foc1string"));
+                Assert.True(hubs[i].Checked && !hubs[0].Checked);
+                Assert.Equal("ASCOM.FocusLynx" + (added * 2 + 1) + ".Focuser", Ui.Get<string>(window, "foc1string"));
                 // The view handlers are attached once: one click hides focuser 2 once.
                 Menu("Foc2_CHK").PerformClick();
                 Assert.False((bool)Settings["ShowFocuser2"]);
