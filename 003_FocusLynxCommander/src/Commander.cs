@@ -1128,7 +1128,7 @@ namespace FocusLynx_Commander
                         sp.DiscardOutBuffer();
                         // Stale input is cleared so the wait below only reacts to bytes sent after
                         // the reset command.
-                        sp.ReadExisting();
+                        if (sp.BytesToRead > 0) sp.ReadExisting();
                         var resetStart = DateTime.UtcNow;
 
                         sp.Write("<F1RESET>");
@@ -1144,9 +1144,9 @@ namespace FocusLynx_Commander
                         }
                         // The reply to the first reset is drained so it cannot be taken as the
                         // answer to the second one.
-                        sp.ReadExisting();
+                        if (sp.BytesToRead > 0) sp.ReadExisting();
                         sp.DiscardInBuffer();
-                        sp.ReadExisting();
+                        if (sp.BytesToRead > 0) sp.ReadExisting();
                         resetStart = DateTime.UtcNow;
 
                         sp.Write("<F2RESET>");
@@ -1158,7 +1158,7 @@ namespace FocusLynx_Commander
                                 break;
                             }
                         }
-                        sp.ReadExisting();
+                        if (sp.BytesToRead > 0) sp.ReadExisting();
                         sp.DiscardInBuffer();
                         sp.Close();
                     }

@@ -56,6 +56,10 @@ namespace TorriTor
     ///   FnSETTCC|m|coefficient, FnSETTCI|m|intercept, FnSETTCN|m|name
     ///   FnSTEP|microns, FnNICK|name, FnTYPE|code   step size, nickname, two-letter device type
     ///   FnRESET                   factory settings for that focuser
+    /// Bootloader (firmware upgrade over the serial port):
+    ///   HBOOT                     the hub enters its bootloader
+    ///   HFW|record                one Intel HEX record; refused "checksum" if its bytes do not sum to 0 mod 256,
+    ///                             refused outside the bootloader; the end-of-file record leaves the bootloader
     /// </summary>
     public class HubRev3 : IDeviceHub
     {
@@ -198,20 +202,9 @@ namespace TorriTor
                     {
                         serialPort = new SerialPort(COMPortName, BaudRate, Parity.None, 8, StopBits.One)
                         { ReadTimeout = ReplyTimeout, WriteTimeout = ReplyTimeout };
-                        try
-                        {
-                            serialPort.Open();
-                            serialPort.DiscardInBuffer();
-                            stream = serialPort.BaseStream;
-                        }
-                        catch (IOException) when (File.Exists(COMPortName))
-                        {
-                            // A virtual port without modem control lines (a pseudo terminal, as
-                            // made by serial-to-network bridges) refuses the DTR setting made on
-                            // opening; it carries the bytes as a plain character device.
-                            serialPort = null;
-                            stream = new FileStream(COMPortName, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
-                        }
+                        serialPort.Open();
+                        serialPort.DiscardInBuffer();
+                        stream = serialPort.BaseStream;
                     }
                     else
                     {
@@ -300,7 +293,7 @@ namespace TorriTor
                     bool inFrame = false;
                     while (true)
                     {
-                        int b = ReadByte();
+                        int b = stream.ReadByte();
                         if (b < 0) throw new EndOfStreamException("The hub closed the connection.");
                         if (b == '<') { inFrame = true; reply.Clear(); }
                         else if (b == '>' && inFrame) break;
@@ -316,19 +309,6 @@ namespace TorriTor
                     throw new IOException("The connection to the focuser hub was lost.", ex);
                 }
             }
-        }
-
-        /// <summary>
-        /// Reads one byte, waiting at most the reply timeout also on streams without timeouts.
-        /// </summary>
-        private int ReadByte()
-        {
-            if (stream.CanTimeout) return stream.ReadByte();
-            var buffer = new byte[1];
-            var read = stream.ReadAsync(buffer, 0, 1);
-            try { if (!read.Wait(ReplyTimeout)) throw new TimeoutException("The hub did not answer."); }
-            catch (AggregateException ex) { throw new IOException(ex.InnerException.Message, ex.InnerException); }
-            return read.Result == 0 ? -1 : buffer[0];
         }
 
         private void Log(string message, LogEventLevel level)

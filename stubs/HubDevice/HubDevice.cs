@@ -92,6 +92,7 @@ namespace HubDevice
         private static string wifiFirmware;
         private static string[] wifiNetwork;   // SSID, mode, key, WEP index
         private static string[] wifiPending;
+        private static bool bootloader;
 
         /// <summary>
         /// Networks the Wi-Fi module "sees": SSID, security code, signal.
@@ -111,6 +112,7 @@ namespace HubDevice
             wifiFirmware = "2.2.0";
             wifiNetwork = new[] { "FocusLynx", "A", "", "1" };
             wifiPending = (string[])wifiNetwork.Clone();
+            bootloader = false;
         }
 
         /// <summary>
@@ -263,6 +265,14 @@ namespace HubDevice
                     case "HSETIP":
                         var ip = new[] { a[2], IPAddress.Parse(a[3]).ToString(), IPAddress.Parse(a[4]).ToString(), IPAddress.Parse(a[5]).ToString() };
                         if (a[1] == "W") wiredIP = ip; else wifiIP = ip;
+                        return "";
+                    case "HBOOT": bootloader = true; return "";
+                    case "HFW":
+                        if (!bootloader) throw new InvalidOperationException("not in bootloader");
+                        // An Intel HEX record ":LLAAAATT<data>CC": all its bytes sum to 0 mod 256; type 01 ends the file.
+                        var record = Enumerable.Range(0, (a[1].Length - 1) / 2).Select(i => Convert.ToByte(a[1].Substring(1 + 2 * i, 2), 16)).ToArray();
+                        if (!a[1].StartsWith(":") || record.Length < 5 || record.Sum(x => x) % 256 != 0) throw new ArgumentException("checksum");
+                        if (record[3] == 1) bootloader = false;
                         return "";
                     default: throw new ArgumentException("unknown command " + a[0]);
                 }

@@ -4,7 +4,7 @@
  * lines and refuses their ioctls, so Mono's SerialPort.Open fails on it; loaded with LD_PRELOAD,
  * this keeps the lines of each such port in memory instead:
  *   LD_PRELOAD=/path/libserial_lines.so mono program.exe
- * Built with: gcc -shared -fPIC -o libserial_lines.so serial_lines.c -ldl
+ * Built by stubs/HubDevice/HubDevice.csproj into bin/libserial_lines.so; test.sh preloads it for the tests.
  */
 #define _GNU_SOURCE
 #include <dlfcn.h>

@@ -8,15 +8,13 @@ using Xunit;
 namespace FocusLynx.Tests.CommanderDialogs
 {
     /// <summary>
-    /// The jobs that open the hub's serial port themselves; they run in a child test run with the
-    /// serial-lines stand-in preloaded (see SerialLines).
+    /// The jobs that open the hub's serial port themselves (test.sh preloads the serial-lines stand-in).
     /// </summary>
     public class SerialPortTests
     {
         [Fact]
         public void FactoryReset_OverTheSerialPortResetsBothFocusers()
         {
-            if (!SerialLines.Preloaded) { SerialLines.AssertPassedInChild(nameof(FactoryReset_OverTheSerialPortResetsBothFocusers)); return; }
             using (var c = new CommanderOnHub(serial: true))
             {
                 c.Connect();
@@ -35,7 +33,6 @@ namespace FocusLynx.Tests.CommanderDialogs
         [Fact]
         public void FirmwareUpgradeAssistant_WritesTheHexFileThroughTheBootloader()
         {
-            if (!SerialLines.Preloaded) { SerialLines.AssertPassedInChild(nameof(FirmwareUpgradeAssistant_WritesTheHexFileThroughTheBootloader)); return; }
             string hex = Path.GetTempFileName();
             try
             {

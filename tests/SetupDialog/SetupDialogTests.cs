@@ -97,7 +97,9 @@ namespace FocusLynx.Tests.SetupDialog
         /// <summary>A private control (field) of a form or control</summary>
         static T C<T>(object o, string name)
         {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+            var t = o.GetType();
+            while (t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic) == null) t = t.BaseType;
+            return (T)t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
         }
 
         static string[] Click(object o, string button, params string[] answers)
