@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using ASCOM.FocusLynx;
 using CrossCOM.Focuser.API;
 using FocusLynx.Tests.CommanderDialogs;
 using FocusLynx.Tests.Support;
@@ -251,23 +252,24 @@ namespace FocusLynx.Tests.Commander
         [Fact]
         public void HubsMenuListsRegisteredHubsAndSwitchingRebuildsThePanels()
         {
-            RunServer("/unregister");
+            // In this process, as the setup dialog does: Mono's registry keeps the keys this process
+            // opened, so another process must not delete them under it.
+            FocusLynxLocalServer.UnregisterObjects();
+            // Hubs left by interrupted runs on this machine go first, so hub 0 and the new one are listed.
+            foreach (int k in HubStorage.Hubs.GetKeys().Where(k => k != 0)) HubStorage.RemoveInstance(k);
             int added = HubStorage.AddNewInstance();
-            RunServer("/register");
+            FocusLynxLocalServer.RegisterObjects();
             try
             {
                 Open();
                 var hubs = Menu("hubsToolStripMenuItem").DropDownItems.Cast<ToolStripMenuItem>().ToList();
-                // Hubs left by earlier runs on this machine are listed too.
-                var keys = HubStorage.Hubs.GetKeys().OrderBy(k => k).ToList();
-                Assert.Equal(keys.Select(k => "FocusLynx Hub " + (k + 1)), hubs.Select(h => h.Text));
+                Assert.Equal(new[] { "FocusLynx Hub 1", "FocusLynx Hub 2" }, hubs.Select(h => h.Text));
                 Assert.True(hubs[0].Checked);
                 var before = Panel(1);
-                int i = keys.IndexOf(added);
-                Ui.Answering(() => hubs[i].PerformClick());
+                Ui.Answering(() => hubs[1].PerformClick());
                 Assert.NotSame(before, Panel(1));
-                Assert.True(hubs[i].Checked && !hubs[0].Checked);
-                Assert.Equal("ASCOM.FocusLynx" + (added * 2 + 1) + ".Focuser", Ui.Get<string>(window, "foc1string"));
+                Assert.True(hubs[1].Checked && !hubs[0].Checked);
+                Assert.Equal("ASCOM.FocusLynx3.Focuser", Ui.Get<string>(window, "foc1string"));
                 // The view handlers are attached once: one click hides focuser 2 once.
                 Menu("Foc2_CHK").PerformClick();
                 Assert.False((bool)Settings["ShowFocuser2"]);
@@ -276,9 +278,9 @@ namespace FocusLynx.Tests.Commander
             finally
             {
                 if (window != null && !window.IsDisposed) Ui.Answering(() => window.Close());
-                RunServer("/unregister");
+                FocusLynxLocalServer.UnregisterObjects();
                 HubStorage.RemoveInstance(added);
-                RunServer("/register");
+                FocusLynxLocalServer.RegisterObjects();
             }
         }
     }

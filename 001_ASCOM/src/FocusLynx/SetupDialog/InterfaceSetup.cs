@@ -127,7 +127,8 @@ namespace ASCOM.FocusLynx.SetupDialog
             }
 
             // Clear the control buffer
-            foreach (TabPage tp in this.tabControlInstances.TabPages)
+            // A disposed page leaves the collection, so the pages are taken from a copy
+            foreach (TabPage tp in this.tabControlInstances.TabPages.Cast<TabPage>().ToList())
                 tp.Dispose();
 
             // Clear off all the current tab pages
