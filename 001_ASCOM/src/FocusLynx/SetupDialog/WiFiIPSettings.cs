@@ -11,7 +11,7 @@ namespace ASCOM.FocusLynx.SetupDialog
     /// </summary>
     public partial class WiFiIPSettings : Form
     {
-        private readonly HubRev3 myHub;
+        protected readonly HubRev3 myHub;
 
         public WiFiIPSettings(HubRev3 hub)
         {
@@ -21,13 +21,17 @@ namespace ASCOM.FocusLynx.SetupDialog
 
         private void WiFiIPSettings_Load(object sender, EventArgs e)
         {
-            HubIPSettings settings = myHub.GetWiFiIPSettings();
+            HubIPSettings settings = ReadSettings();
             DHCPCB.Checked = settings.DHCP;
             IPAddressTB.Text = settings.Address.ToString();
             SubnetMaskTB.Text = settings.SubnetMask.ToString();
             GatewayTB.Text = settings.Gateway.ToString();
             DHCPCB_CheckedChanged(this, EventArgs.Empty);
         }
+
+        protected virtual HubIPSettings ReadSettings() { return myHub.GetWiFiIPSettings(); }
+
+        protected virtual void WriteSettings(HubIPSettings settings) { myHub.SetWiFiIPSettings(settings); }
 
         private void DHCPCB_CheckedChanged(object sender, EventArgs e)
         {
@@ -48,7 +52,7 @@ namespace ASCOM.FocusLynx.SetupDialog
 
             try
             {
-                myHub.SetWiFiIPSettings(new HubIPSettings(DHCPCB.Checked, address, subnetMask, gateway));
+                WriteSettings(new HubIPSettings(DHCPCB.Checked, address, subnetMask, gateway));
                 this.DialogResult = DialogResult.OK;
                 this.Close();
             }

@@ -1,61 +1,20 @@
-using System;
-using System.Net;
-using System.Windows.Forms;
-
 using TorriTor;
 
 namespace ASCOM.FocusLynx.SetupDialog
 {
     /// <summary>
-    /// The IP settings of the hub's wired Ethernet port
+    /// The IP settings of the hub's wired Ethernet port: the Wi-Fi module's form on the other port
     /// </summary>
-    public partial class WiredIPSettings : Form
+    public class WiredIPSettings : WiFiIPSettings
     {
-        private readonly HubRev3 myHub;
-
-        public WiredIPSettings(HubRev3 hub)
+        public WiredIPSettings(HubRev3 hub) : base(hub)
         {
-            InitializeComponent();
-            myHub = hub;
+            this.Name = "WiredIPSettings";
+            this.Text = "Wired IP Settings";
         }
 
-        private void WiredIPSettings_Load(object sender, EventArgs e)
-        {
-            HubIPSettings settings = myHub.GetWiredIPSettings();
-            DHCPCB.Checked = settings.DHCP;
-            IPAddressTB.Text = settings.Address.ToString();
-            SubnetMaskTB.Text = settings.SubnetMask.ToString();
-            GatewayTB.Text = settings.Gateway.ToString();
-            DHCPCB_CheckedChanged(this, EventArgs.Empty);
-        }
+        protected override HubIPSettings ReadSettings() { return myHub.GetWiredIPSettings(); }
 
-        private void DHCPCB_CheckedChanged(object sender, EventArgs e)
-        {
-            // A fixed address is typed in only when DHCP is off
-            IPAddressTB.Enabled = SubnetMaskTB.Enabled = GatewayTB.Enabled = !DHCPCB.Checked;
-        }
-
-        private void ApplyBTN_Click(object sender, EventArgs e)
-        {
-            // The hub keeps the fixed address also while DHCP is on, so all three must be valid
-            if (IPAddress.TryParse(IPAddressTB.Text, out IPAddress address) == false
-                || IPAddress.TryParse(SubnetMaskTB.Text, out IPAddress subnetMask) == false
-                || IPAddress.TryParse(GatewayTB.Text, out IPAddress gateway) == false)
-            {
-                MessageBox.Show("The IP Address that has been entered is not valid.", "Invalid IP Address");
-                return;
-            }
-
-            try
-            {
-                myHub.SetWiredIPSettings(new HubIPSettings(DHCPCB.Checked, address, subnetMask, gateway));
-                this.DialogResult = DialogResult.OK;
-                this.Close();
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Error Applying IP Settings");
-            }
-        }
+        protected override void WriteSettings(HubIPSettings settings) { myHub.SetWiredIPSettings(settings); }
     }
 }
