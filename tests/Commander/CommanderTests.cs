@@ -80,24 +80,66 @@ namespace FocusLynx.Tests.Commander
             Assert.True(Ui.WaitFor(() => Pos(Panel(1)) == position.ToString("000000")));
         }
 
-        [Fact]
-        public void StartsFromItsExecutableWithBothPanels()
+        static string Run(string file, string args)
         {
-            using (var p = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Bin, "FocusLynx Commander.exe") + "\"") { UseShellExecute = false, WorkingDirectory = Bin, RedirectStandardError = true }))
-            {
-                string windows = "";
-                for (int i = 0; i < 60 && !windows.Contains("FocusLynx Commander\n"); i++)
+            using (var x = Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true }))
+                return x.StandardOutput.ReadToEnd();
+        }
+
+        /// <summary>
+        /// Runs the executable with its user settings under data until step is done with it; step
+        /// gets a wait for a visible window (Mono names each control's window by its text) that
+        /// returns the names of all of them.
+        /// </summary>
+        static void RunExecutable(string data, Action<Func<string, string[]>> step)
+        {
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(Bin, "FocusLynx Commander.exe") + "\"") { UseShellExecute = false, WorkingDirectory = Bin, RedirectStandardError = true };
+            start.EnvironmentVariables["XDG_DATA_HOME"] = data;
+            using (var p = Process.Start(start))
+                try
                 {
-                    Thread.Sleep(500);
-                    var x = Process.Start(new ProcessStartInfo("xdotool", "search --onlyvisible --name .") { UseShellExecute = false, RedirectStandardOutput = true });
-                    windows = string.Join("\n", x.StandardOutput.ReadToEnd().Split('\n').Where(id => id != "").Select(id =>
-                        Process.Start(new ProcessStartInfo("xdotool", "getwindowname " + id) { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd()));
+                    step(name =>
+                    {
+                        var windows = new string[0];
+                        for (int i = 0; i < 60 && !windows.Contains(name) && !p.HasExited; i++)
+                        {
+                            Thread.Sleep(500);
+                            windows = Run("xdotool", "search --onlyvisible --name .").Split('\n').Where(id => id != "").Select(id => Run("xdotool", "getwindowname " + id).TrimEnd('\n')).ToArray();
+                        }
+                        if (p.HasExited) Assert.Fail(p.StandardError.ReadToEnd());
+                        return windows;
+                    });
                 }
-                bool exited = p.HasExited;
-                if (!exited) p.Kill();
-                Assert.False(exited, p.StandardError.ReadToEnd());
-                Assert.Contains("FocusLynx Commander\n", windows);
-                Assert.DoesNotContain("Error", windows);
+                finally
+                {
+                    if (!p.HasExited) p.Kill();
+                }
+        }
+
+        [Fact]
+        public void StartsFromItsExecutableWithDefaultSettingsThatSurviveARestart()
+        {
+            string data = Path.Combine(Path.GetTempPath(), "commander-settings-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                RunExecutable(data, wait => Assert.Contains("FocusLynx Commander", wait("FocusLynx Commander")));
+                RunExecutable(data, wait =>
+                {
+                    wait("menuStrip1");
+                    // Focusers > Focuser 1: Connect, clicked where the menu shows it.
+                    string menu = Run("xdotool", "search --onlyvisible --name ^menuStrip1$").Trim();
+                    Run("xdotool", "mousemove --window " + menu + " 60 10 click 1 sleep 1 mousemove --window " + menu + " 80 83 click 1");
+                    var windows = wait("062720");
+                    Assert.Contains("062720", windows);
+                    Assert.DoesNotContain(windows, w => w.Contains("Error"));
+                });
+                string config = File.ReadAllText(Directory.GetFiles(data, "user.config", SearchOption.AllDirectories).Single());
+                Assert.Contains("<value>Steps</value>", config);
+                Assert.Contains("<value>http://127.0.0.1:8000/</value>", config);
+            }
+            finally
+            {
+                if (Directory.Exists(data)) Directory.Delete(data, true);
             }
         }
 
