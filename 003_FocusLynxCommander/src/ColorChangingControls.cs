@@ -44,6 +44,10 @@ namespace FocusLynx_Commander
             {
                 c.ResetBackColor();
                 c.ResetForeColor();
+                // Mono's text boxes (also those of the number boxes) go on drawing their text in
+                // the colour last set, so theirs is set back explicitly.
+                if (c is TextBoxBase)
+                    c.ForeColor = SystemColors.WindowText;
             }
         }
 

@@ -285,9 +285,10 @@ namespace FocusLynx_Commander
                 using (var Profile = new Profile())
                 {
                     // Registered focuser drivers whose ProgID contains "ASCOM.FocusLynx" are
-                    // sorted by ProgID so that each hub's two drivers sit next to each other.
+                    // sorted by the number in the ProgID (none counting as 1) so that each hub's
+                    // two drivers sit next to each other.
                     // Entry 2i is focuser 1 and entry 2i+1 is focuser 2 of hub i.
-                    hubs = Profile.RegisteredDevices("Focuser").Cast<KeyValuePair>().Where(pair => pair.Key.Contains("ASCOM.FocusLynx")).OrderBy(o => o.Key).ToList();
+                    hubs = Profile.RegisteredDevices("Focuser").Cast<KeyValuePair>().Where(pair => pair.Key.Contains("ASCOM.FocusLynx")).OrderBy(o => int.TryParse(System.Text.RegularExpressions.Regex.Match(o.Key, @"ASCOM\.FocusLynx(\d+)").Groups[1].Value, out int n) ? n : 1).ToList();
                     // Integer division pairs the entries. Six matching drivers give three hubs,
                     // and with an odd count the last unpaired driver gets no menu item.
                     int hubCount = hubs.Count() / 2;

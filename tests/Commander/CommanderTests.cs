@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Configuration;
 using System.Diagnostics;
@@ -86,25 +87,28 @@ namespace FocusLynx.Tests.Commander
                 return x.StandardOutput.ReadToEnd();
         }
 
+        static string[] VisibleWindows() { return Run("xdotool", "search --onlyvisible --name .").Split('\n').Where(id => id != "").ToArray(); }
+
         /// <summary>
         /// Runs the executable with its user settings under data until step is done with it; step
-        /// gets a wait for a visible window (Mono names each control's window by its text) that
-        /// returns the names of all of them.
+        /// gets a wait for a window of it (Mono names each control's window by its text) that
+        /// returns the names of all its visible windows by id.
         /// </summary>
-        static void RunExecutable(string data, Action<Func<string, string[]>> step)
+        static void RunExecutable(string data, Action<Func<string, Dictionary<string, string>>> step)
         {
             var start = new ProcessStartInfo("mono", "\"" + Path.Combine(Bin, "FocusLynx Commander.exe") + "\"") { UseShellExecute = false, WorkingDirectory = Bin, RedirectStandardError = true };
             start.EnvironmentVariables["XDG_DATA_HOME"] = data;
+            var others = VisibleWindows();
             using (var p = Process.Start(start))
                 try
                 {
                     step(name =>
                     {
-                        var windows = new string[0];
-                        for (int i = 0; i < 60 && !windows.Contains(name) && !p.HasExited; i++)
+                        var windows = new Dictionary<string, string>();
+                        for (int i = 0; i < 60 && !windows.ContainsValue(name) && !p.HasExited; i++)
                         {
                             Thread.Sleep(500);
-                            windows = Run("xdotool", "search --onlyvisible --name .").Split('\n').Where(id => id != "").Select(id => Run("xdotool", "getwindowname " + id).TrimEnd('\n')).ToArray();
+                            windows = VisibleWindows().Except(others).ToDictionary(id => id, id => Run("xdotool", "getwindowname " + id).TrimEnd('\n'));
                         }
                         if (p.HasExited) Assert.Fail(p.StandardError.ReadToEnd());
                         return windows;
@@ -113,6 +117,7 @@ namespace FocusLynx.Tests.Commander
                 finally
                 {
                     if (!p.HasExited) p.Kill();
+                    p.WaitForExit();
                 }
         }
 
@@ -122,14 +127,13 @@ namespace FocusLynx.Tests.Commander
             string data = Path.Combine(Path.GetTempPath(), "commander-settings-" + Guid.NewGuid().ToString("N"));
             try
             {
-                RunExecutable(data, wait => Assert.Contains("FocusLynx Commander", wait("FocusLynx Commander")));
+                RunExecutable(data, wait => Assert.Contains("FocusLynx Commander", wait("FocusLynx Commander").Values));
                 RunExecutable(data, wait =>
                 {
-                    wait("menuStrip1");
                     // Focusers > Focuser 1: Connect, clicked where the menu shows it.
-                    string menu = Run("xdotool", "search --onlyvisible --name ^menuStrip1$").Trim();
+                    string menu = wait("menuStrip1").Single(w => w.Value == "menuStrip1").Key;
                     Run("xdotool", "mousemove --window " + menu + " 60 10 click 1 sleep 1 mousemove --window " + menu + " 80 83 click 1");
-                    var windows = wait("062720");
+                    var windows = wait("062720").Values;
                     Assert.Contains("062720", windows);
                     Assert.DoesNotContain(windows, w => w.Contains("Error"));
                 });
@@ -262,6 +266,8 @@ namespace FocusLynx.Tests.Commander
         public void AlwaysOnTopAndNightModePersistAcrossARestart()
         {
             Open();
+            var numbers = new[] { "FocuserStepSize", "FocuserSync", "FocuserGoTo" };
+            var text = numbers.Select(n => Ctl<NUDWithUnits>(Panel(2), n).Controls.OfType<TextBox>().Single().ForeColor).ToList();
             Menu("alwaysOnTopToolStripMenuItem").PerformClick();
             Menu("nightModeToolStripMenuItem").PerformClick();
             Assert.True(window.TopMost);
@@ -276,6 +282,8 @@ namespace FocusLynx.Tests.Commander
             Assert.Equal(System.Drawing.Color.Black, Ctl<Button>(Panel(2), "F1GoToBTN").BackColor);
             Menu("nightModeToolStripMenuItem").PerformClick();
             Assert.NotEqual(System.Drawing.Color.Black, Ctl<Button>(Panel(2), "F1GoToBTN").BackColor);
+            // The number boxes' text is drawn in the colour last set on their text boxes.
+            Assert.Equal(text, numbers.Select(n => Ctl<NUDWithUnits>(Panel(2), n).Controls.OfType<TextBox>().Single().ForeColor));
             Assert.False((bool)Settings["NightMode"]);
         }
 
@@ -299,19 +307,21 @@ namespace FocusLynx.Tests.Commander
             FocusLynxLocalServer.UnregisterObjects();
             // Hubs left by interrupted runs on this machine go first, so hub 0 and the new one are listed.
             foreach (int k in HubStorage.Hubs.GetKeys().Where(k => k != 0)) HubStorage.RemoveInstance(k);
-            int added = HubStorage.AddNewInstance();
+            // Five hubs: the fifth one's drivers are ASCOM.FocusLynx9 and ASCOM.FocusLynx10.
+            var added = Enumerable.Range(0, 4).Select(i => HubStorage.AddNewInstance()).ToList();
             FocusLynxLocalServer.RegisterObjects();
             try
             {
                 Open();
                 var hubs = Menu("hubsToolStripMenuItem").DropDownItems.Cast<ToolStripMenuItem>().ToList();
-                Assert.Equal(new[] { "FocusLynx Hub 1", "FocusLynx Hub 2" }, hubs.Select(h => h.Text));
+                Assert.Equal(Enumerable.Range(1, 5).Select(i => "FocusLynx Hub " + i), hubs.Select(h => h.Text));
                 Assert.True(hubs[0].Checked);
                 var before = Panel(1);
-                Ui.Answering(() => hubs[1].PerformClick());
+                Ui.Answering(() => hubs[4].PerformClick());
                 Assert.NotSame(before, Panel(1));
-                Assert.True(hubs[1].Checked && !hubs[0].Checked);
-                Assert.Equal("ASCOM.FocusLynx3.Focuser", Ui.Get<string>(window, "foc1string"));
+                Assert.True(hubs[4].Checked && !hubs[0].Checked);
+                Assert.Equal("ASCOM.FocusLynx9.Focuser", Ui.Get<string>(window, "foc1string"));
+                Assert.Equal("ASCOM.FocusLynx10.Focuser", Ui.Get<string>(window, "foc2string"));
                 // The view handlers are attached once: one click hides focuser 2 once.
                 Menu("Foc2_CHK").PerformClick();
                 Assert.False((bool)Settings["ShowFocuser2"]);
@@ -321,7 +331,7 @@ namespace FocusLynx.Tests.Commander
             {
                 if (window != null && !window.IsDisposed) Ui.Answering(() => window.Close());
                 FocusLynxLocalServer.UnregisterObjects();
-                HubStorage.RemoveInstance(added);
+                added.ForEach(HubStorage.RemoveInstance);
                 FocusLynxLocalServer.RegisterObjects();
             }
         }
