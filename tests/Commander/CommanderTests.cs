@@ -266,8 +266,10 @@ namespace FocusLynx.Tests.Commander
         public void AlwaysOnTopAndNightModePersistAcrossARestart()
         {
             Open();
-            var numbers = new[] { "FocuserStepSize", "FocuserSync", "FocuserGoTo" };
-            var text = numbers.Select(n => Ctl<NUDWithUnits>(Panel(2), n).Controls.OfType<TextBox>().Single().ForeColor).ToList();
+            // The number boxes' text is drawn in the colour last set on their text boxes.
+            Func<System.Drawing.Color[]> numberText = () => new[] { "FocuserStepSize", "FocuserSync", "FocuserGoTo" }
+                .Select(n => Ctl<NUDWithUnits>(Panel(2), n).Controls.OfType<TextBox>().Single().ForeColor).ToArray();
+            var text = numberText();
             Menu("alwaysOnTopToolStripMenuItem").PerformClick();
             Menu("nightModeToolStripMenuItem").PerformClick();
             Assert.True(window.TopMost);
@@ -282,8 +284,7 @@ namespace FocusLynx.Tests.Commander
             Assert.Equal(System.Drawing.Color.Black, Ctl<Button>(Panel(2), "F1GoToBTN").BackColor);
             Menu("nightModeToolStripMenuItem").PerformClick();
             Assert.NotEqual(System.Drawing.Color.Black, Ctl<Button>(Panel(2), "F1GoToBTN").BackColor);
-            // The number boxes' text is drawn in the colour last set on their text boxes.
-            Assert.Equal(text, numbers.Select(n => Ctl<NUDWithUnits>(Panel(2), n).Controls.OfType<TextBox>().Single().ForeColor));
+            Assert.Equal(text, numberText());
             Assert.False((bool)Settings["NightMode"]);
         }
 
