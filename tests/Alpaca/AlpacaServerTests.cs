@@ -1,8 +1,11 @@
 using System;
 using System.Diagnostics;
 using System.Globalization;
+using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Threading;
 using CrossCOM.Focuser.API;
 using CrossCOM.Server;
@@ -150,6 +153,37 @@ namespace FocusLynx.Tests.Alpaca
             Assert.Contains("<html>", GetText("setup/"));
             Assert.Equal(GetText("setup/"), GetText("html/setup.html"));
             Assert.Contains("availibleports", GetText("setup/v1/focuser/0/setup"));
+        }
+
+        /// <summary>
+        /// The driver's proxy start unpacks the nginx archive beside the driver whatever the
+        /// current folder, writes the proxy configuration, and reports that nginx (here a file
+        /// that cannot run) did not start.
+        /// </summary>
+        [Fact]
+        public void ProxyUnpacksTheArchiveBesideTheDriverAndReportsAFailedStart()
+        {
+            var manager = typeof(ASCOM.FocusLynx.Focuser1.Focuser).Assembly.GetType("ASCOM.FocusLynx.AlpacaManager");
+            var dataPath = (string)manager.GetField("dataPath", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            var zip = Path.Combine(Path.GetDirectoryName(manager.Assembly.Location), "nginx-1.15.9.zip");
+            var folder = Environment.CurrentDirectory;
+            try
+            {
+                using (var archive = ZipFile.Open(zip, ZipArchiveMode.Create))
+                {
+                    archive.CreateEntry("nginx.exe");
+                    archive.CreateEntry("conf/mime.types");
+                }
+                Environment.CurrentDirectory = Path.GetTempPath();
+                Assert.Throws<TargetInvocationException>(() => manager.GetMethod("StartProxy", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null));
+                Assert.Contains("listen       " + ServerSettings.Default.ProxyPort + ";", File.ReadAllText(dataPath + "conf/nginx.conf"));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = folder;
+                File.Delete(zip);
+                if (Directory.Exists(dataPath)) Directory.Delete(dataPath, true);
+            }
         }
     }
 }

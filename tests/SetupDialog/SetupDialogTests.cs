@@ -150,8 +150,12 @@ namespace FocusLynx.Tests.SetupDialog
                 Click(h, "DisconnectBTN", "Yes");
                 Assert.True(WaitFor(() => C<Button>(h, "ConnectBTN").Enabled));
 
+                // Serial with no port chosen stops at the warning and connects by nothing else
                 C<RadioButton>(h, "SerialRB").Checked = true;
                 var ports = C<ComboBox>(h, "ComPortNameCB");
+                ports.SelectedIndex = -1;
+                Assert.Contains("Port Unavailable: The selected COM port is not currently available on the system. Please choose a different port.", Click(h, "ConnectBTN"));
+                Assert.False(hub.IsHubConnected);
                 ports.SelectedItem = ports.Items.Cast<PortData>().Single(p => p.Port == serial);
                 Click(h, "ConnectBTN");
                 Assert.Equal(ConnectionMethods.Serial, hub.ConnectionMethod);
@@ -171,7 +175,25 @@ namespace FocusLynx.Tests.SetupDialog
                 var h = HubTab(f, 0);
                 Assert.True(C<RadioButton>(h, "EthernetRB").Checked);
                 Assert.Equal("127.0.0.1", C<ComboBox>(h, "IPAddrCB").Text);
+
+                // OK with serial and no port keeps the saved method, with no error
+                C<RadioButton>(h, "SerialRB").Checked = true;
+                C<ComboBox>(h, "ComPortNameCB").SelectedIndex = -1;
+                Assert.Empty(Click(f, "buttonOK"));
             });
+            Assert.Equal(ConnectionMethods.Ethernet, hub.ConnectionMethod);
+        }
+
+        /// <summary>A value applied and then set back to its first value is written back too</summary>
+        void RevertIsApplied(Form t)
+        {
+            var first = C<TextBox>(t, "CoeffE").Text;
+            C<TextBox>(t, "CoeffE").Text = "77";
+            Click(t, "ApplyBTN");
+            Assert.Equal(77, hub.Focuser1.GetTempCoeffValue('E'));
+            C<TextBox>(t, "CoeffE").Text = first;
+            Click(t, "ApplyBTN");
+            Assert.Equal(first, hub.Focuser1.GetTempCoeffValue('E').ToString());
         }
 
         [Fact]
@@ -197,9 +219,12 @@ namespace FocusLynx.Tests.SetupDialog
                     C<TextBox>(t, "NameC").Text = "Cold";
                     C<RadioButton>(t, "ModeD").Checked = true;
                     Click(t, "ApplyBTN");
+                    RevertIsApplied(t);
                     Click(t, "CloseBTN");
                 });
             });
+            // The other copy of the form, which takes the hub's focuser itself
+            Drive<ASCOM.FocusLynx.SetupDialog.Settings.TempCompSetupForm>(() => new ASCOM.FocusLynx.SetupDialog.Settings.TempCompSetupForm(hub.Focuser1).ShowDialog(), RevertIsApplied);
             Assert.Equal(12, hub.Focuser1.GetTempCoeffValue('A'));
             Assert.Equal(-30, hub.Focuser1.GetTempCompIntercept('B'));
             Assert.Equal("Cold", hub.Focuser1.GetTempCoeffName('C'));
@@ -218,13 +243,18 @@ namespace FocusLynx.Tests.SetupDialog
                 {
                     Assert.Equal("FocusLynx", C<Label>(w, "CurrentNetworkNameLBL").Text);
                     Assert.Equal("Open (No Security)", C<Label>(w, "CurrentSecurityTypeLBL").Text);
-                    Drive<WiFiScannerForm>(() => C<Button>(w, "buttonScan").PerformClick(), s =>
+                    // A scanned WEP network enables the WEP index, a WPA one disables it again
+                    foreach (var pick in new[] { 1, 0 })
                     {
-                        var list = C<ListBox>(s, "NetworksLB");
-                        Assert.Equal(new[] { "Observatory", "Dome", "Guest" }, list.Items.Cast<WiFiNetwork>().Select(n => n.IndexedNetworkSSID));
-                        list.SelectedIndex = 0;
-                        Click(s, "SelectBTN");
-                    });
+                        Drive<WiFiScannerForm>(() => C<Button>(w, "buttonScan").PerformClick(), s =>
+                        {
+                            var list = C<ListBox>(s, "NetworksLB");
+                            Assert.Equal(new[] { "Observatory", "Dome", "Guest" }, list.Items.Cast<WiFiNetwork>().Select(n => n.IndexedNetworkSSID));
+                            list.SelectedIndex = pick;
+                            Click(s, "SelectBTN");
+                        });
+                        Assert.Equal(pick == 1, C<DomainUpDown>(w, "IndexBox").Enabled);
+                    }
                     Assert.Equal("Observatory", C<TextBox>(w, "NameBox").Text);
                     Assert.Equal("WPA With Passphrase", C<ComboBox>(w, "TypeBox").Text);
                     C<TextBox>(w, "KeyBox").Text = "clear skies";

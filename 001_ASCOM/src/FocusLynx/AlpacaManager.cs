@@ -140,7 +140,7 @@ namespace ASCOM.FocusLynx
                 StopNginx();
                 StartNginx();
             }
-            catch (Exception) { }
+            catch (Exception ex) { Jalrobex.EventLogger.LogMessage(ex); throw; }
         }
 
 
@@ -175,8 +175,8 @@ namespace ASCOM.FocusLynx
             }
 
             System.IO.Directory.CreateDirectory(dataPath);
-            // The archive is resolved against the current working directory, not dataPath.
-            ZipFile.ExtractToDirectory(zipname, dataPath);
+            // The archive is looked for beside this assembly, whatever the current directory is.
+            ZipFile.ExtractToDirectory(Path.Combine(Path.GetDirectoryName(typeof(AlpacaManager).Assembly.Location), zipname), dataPath);
 
             GenerateProxyConfig();
         }

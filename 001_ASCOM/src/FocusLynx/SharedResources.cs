@@ -25,7 +25,7 @@ namespace ASCOM.FocusLynx
 	public static class SharedResources
 	{
 		public const string SharedProfileDriverID = "ASCOM.FocusLynx.Focuser";
-		private const string pUnusedDriverID = "FocusLynx2.Focuser";
+		private const string pUnusedDriverID = "ASCOM.FocusLynx2.Focuser";
 
 		/// <summary>
 		/// Each call opens a fresh Focuser profile and reads or writes under the shared driver ID.
@@ -39,20 +39,20 @@ namespace ASCOM.FocusLynx
 
 			public string GetSetting(string key)
 			{
-				var settingsProfile = new Profile { DeviceType = "Focuser" };
-				return settingsProfile.GetValue(SharedResources.SharedProfileDriverID, key, string.Empty, string.Empty);
+				using (var settingsProfile = new Profile { DeviceType = "Focuser" })
+					return settingsProfile.GetValue(SharedResources.SharedProfileDriverID, key, string.Empty, string.Empty);
 			}
 
 			public string GetSetting(string key, string value)
 			{
-				var settingsProfile = new Profile { DeviceType = "Focuser" };
-				return settingsProfile.GetValue(SharedResources.SharedProfileDriverID, key, string.Empty, value);
+				using (var settingsProfile = new Profile { DeviceType = "Focuser" })
+					return settingsProfile.GetValue(SharedResources.SharedProfileDriverID, key, string.Empty, value);
 			}
 
 			public void SetSetting(string key, string value)
 			{
-				var settingsProfile = new Profile { DeviceType = "Focuser" };
-				settingsProfile.WriteValue(SharedResources.SharedProfileDriverID, key, value);
+				using (var settingsProfile = new Profile { DeviceType = "Focuser" })
+					settingsProfile.WriteValue(SharedResources.SharedProfileDriverID, key, value);
 			}
 		}
 
@@ -78,9 +78,8 @@ namespace ASCOM.FocusLynx
 			}
 			catch
 			{
-				// The stored value becomes Error while the running level is Warning; the next
-				// start will therefore log at Error.
-				profile.WriteValue(SharedProfileDriverID, "Trace Level", TraceLevel.Error.ToString());
+				// The stored value and the running level both become Warning.
+				profile.WriteValue(SharedProfileDriverID, "Trace Level", TraceLevel.Warning.ToString());
 				Jalrobex.EventLogger.LoggingLevel = TraceLevel.Warning;
 				Jalrobex.EventLogger.LogMessage("Invalid Trace Level string found in settings profile. Value was: " + loggingLevelString + ". Trace Level has been automatically set to Warning now. Problem automatically resolved!", TraceLevel.Warning);
 			}
@@ -94,6 +93,7 @@ namespace ASCOM.FocusLynx
 			catch
 			{
 			}
+			profile.Dispose();
 
 
 			Jalrobex.EventLogger.LogMessage("myFocuserManager Created Successfully!", TraceLevel.Info);
@@ -105,18 +105,21 @@ namespace ASCOM.FocusLynx
 			string bestName = baseDriverId;
 
 			// Tries the bare base ID first, then appends 0, 1, 2…; e.g. with "X" and "X0" taken
-			// this returns "X1". Runs outside lockObj, unlike ConnectClient and DisconnectClient.
-			while (ClientConnections.ContainsKey(bestName))
+			// this returns "X1". Runs under lockObj, like ConnectClient and DisconnectClient.
+			lock (lockObj)
 			{
-				bestName = baseDriverId + connectionNum;
-				connectionNum++;
+				while (ClientConnections.ContainsKey(bestName))
+				{
+					bestName = baseDriverId + connectionNum;
+					connectionNum++;
+				}
+
+				Jalrobex.EventLogger.LogMessage("Acquired unique Driver id (" + bestName + ") for driver with base ID " + baseDriverId, TraceLevel.Info);
+
+				// Reserves the ID as not yet connected, so a second call with the same base gets a
+				// different name before either client connects.
+				ClientConnections.Add(bestName, false);
 			}
-
-			Jalrobex.EventLogger.LogMessage("Acquired unique Driver id (" + bestName + ") for driver with base ID " + baseDriverId, TraceLevel.Info);
-
-			// Reserves the ID as not yet connected, so a second call with the same base gets a
-			// different name before either client connects.
-			ClientConnections.Add(bestName, false);
 
 			return bestName;
 		}
@@ -284,7 +287,8 @@ namespace ASCOM.FocusLynx
 
 			// Forgets every client, including reserved IDs, so later ID requests may reuse earlier
 			// names.
-			ClientConnections.Clear();
+			lock (lockObj)
+				ClientConnections.Clear();
 
 			HubStorage.Hubs.GetValueOrDefault(hubID).DisconnectHub();
 		}

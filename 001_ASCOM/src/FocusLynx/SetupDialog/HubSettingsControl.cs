@@ -369,7 +369,8 @@ namespace ASCOM.FocusLynx.SetupDialog
                 this.Cursor = Cursors.WaitCursor;
                 // Settings go to the hub first, so Connected uses the chosen method, port and
                 // address.
-                SavePendingChanges();
+                if (SavePendingChanges() == false)
+                    return;
 
                 MyFocuser1.Connected = true;
                 MyFocuser2.Connected = true;
@@ -671,7 +672,7 @@ namespace ASCOM.FocusLynx.SetupDialog
             ConnectionMonitor.Dispose();
         }
 
-        private void SavePendingChanges(bool closing = false)
+        private bool SavePendingChanges(bool closing = false)
         {
             this.Cursor = Cursors.WaitCursor;
 
@@ -689,11 +690,12 @@ namespace ASCOM.FocusLynx.SetupDialog
                     {
                         var ports = MyHub.AvailibleSerialPorts;
 
-                        // With closing true, the unavailable-port prompt is skipped.
-                        if (ports.Any(p => ComPortNameCB.Text == p.Name) == false && closing == false)
+                        // An unavailable port is not saved; with closing true, the prompt is skipped.
+                        if (ports.Any(p => ComPortNameCB.Text == p.Name) == false)
                         {
-                            MessageBox.Show("The selected COM port is not currently available on the system. Please choose a different port.", "Port Unavailable");
-                            return;
+                            if (closing == false)
+                                MessageBox.Show("The selected COM port is not currently available on the system. Please choose a different port.", "Port Unavailable");
+                            return false;
                         }
 
                         // The match uses the displayed Name, but the stored value is Port.
@@ -742,6 +744,7 @@ namespace ASCOM.FocusLynx.SetupDialog
             }
 
             this.Cursor = Cursors.Default;
+            return true;
         }
 
         #endregion

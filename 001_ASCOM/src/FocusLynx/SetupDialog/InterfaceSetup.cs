@@ -290,13 +290,14 @@ namespace ASCOM.FocusLynx.SetupDialog
             {
                 try
                 {
-                    // Each tab applies its own settings, and a failure is ignored so the other
-                    // tabs are still applied and the form still closes.
+                    // Each tab applies its own settings; a failure is shown, and the other tabs
+                    // are still applied and the form still closes.
                     if (tp.Controls[0] is HubSettingsControl)
                         (tp.Controls[0] as HubSettingsControl).InputComplete();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, "Settings Not Applied");
                 }
             }
 

@@ -276,18 +276,16 @@ namespace ASCOM.FocusLynx.SetupDialog
         {
             try
             {
-                // A failed reset is ignored, and the finally block shows the reset message either
-                // way.
+                // A failed reset is shown and nothing else is done; otherwise the reset message
+                // follows.
                 myHub.WiFiResetDefaults();
             }
-            catch
+            catch (Exception ex)
             {
-                // Errors during the reset are ignored
+                MessageBox.Show(ex.Message, "Wi-Fi Reset Failed");
+                return;
             }
-            finally
-            {
-                MessageBox.Show("Wi-Fi network information reset. If you wish to connect to the default Wi-Fi network, wait approximately 30 seconds for the focuser hub to reconfigure itself, then use the setup dialog to reconnect to the hub.", "Network Reset In Progress");
-            }
+            MessageBox.Show("Wi-Fi network information reset. If you wish to connect to the default Wi-Fi network, wait approximately 30 seconds for the focuser hub to reconfigure itself, then use the setup dialog to reconnect to the hub.", "Network Reset In Progress");
 
             try
             {
@@ -376,6 +374,8 @@ namespace ASCOM.FocusLynx.SetupDialog
                                 TypeBox.SelectedIndex = 1;
                                 break;
                         }
+                        // A type set here raises no SelectionChangeCommitted, so the index box follows it here.
+                        TypeBox_SelectionChangeCommitted(TypeBox, EventArgs.Empty);
                         // Highlight the Security key box
                         KeyBox.BackColor = System.Drawing.Color.LightGoldenrodYellow;
                     }

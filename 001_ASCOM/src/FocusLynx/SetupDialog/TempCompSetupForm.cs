@@ -11,8 +11,8 @@ namespace ASCOM.FocusLynx.SetupDialog
         bool EditingValues = false;
         char newSelectedMode = '\0';
         /// <summary>
-        /// Index 0 to 4 hold presets A to E as read at load. Apply compares the edited values
-        /// against these.
+        /// Index 0 to 4 hold presets A to E as read at load or last applied. Apply compares the
+        /// edited values against these.
         /// </summary>
         List<int> OriginalCoeffs = new List<int>();
         List<int> OriginalIntercepts = new List<int>();
@@ -169,6 +169,11 @@ namespace ASCOM.FocusLynx.SetupDialog
                     myFocuser.Action("SetTempCoeffName", "D|" + NameD.Text);
                 if (OriginalNames[4] != NameE.Text)
                     myFocuser.Action("SetTempCoeffName", "E|" + NameE.Text);
+
+                // What was written becomes the new baseline, so a later revert is sent too.
+                OriginalCoeffs = Coeffs;
+                OriginalIntercepts = Intercepts;
+                OriginalNames = new List<String> { NameA.Text, NameB.Text, NameC.Text, NameD.Text, NameE.Text };
             }
             catch (Exception ex)
             {

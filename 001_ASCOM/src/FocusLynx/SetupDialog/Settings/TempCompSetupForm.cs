@@ -72,7 +72,7 @@ namespace ASCOM.FocusLynx.SetupDialog.Settings
 
 		/// <summary>
 		/// Reads all five modes from the device. The Original lists are indexed 0 to 4 for A to E
-		/// and are what Apply compares against.
+		/// and are what Apply compares against; Apply sets them to what it wrote.
 		/// </summary>
 		private void TempCompSetupForm_Load(object sender, System.EventArgs e)
 		{
@@ -203,6 +203,11 @@ namespace ASCOM.FocusLynx.SetupDialog.Settings
 				if (OriginalNames[2] != NameC.Text) myFocuser.SetTempCoeffName('C', NameC.Text);
 				if (OriginalNames[3] != NameD.Text) myFocuser.SetTempCoeffName('D', NameD.Text);
 				if (OriginalNames[4] != NameE.Text) myFocuser.SetTempCoeffName('E', NameE.Text);
+
+				// What was written becomes the new baseline, so a later revert is sent too
+				OriginalCoeffs.Clear(); OriginalCoeffs.AddRange(newCoeffValues);
+				OriginalIntercepts.Clear(); OriginalIntercepts.AddRange(newIntValues);
+				OriginalNames.Clear(); OriginalNames.AddRange(new[] { NameA.Text, NameB.Text, NameC.Text, NameD.Text, NameE.Text });
 
 			}
 			catch (Exception ex)

@@ -161,8 +161,8 @@ namespace ASCOM.FocusLynx.SetupDialog.WiFi
 
         private void TypeBox_SelectionChangeCommitted(object sender, EventArgs e)
         {
-            // SelectionChangeCommitted fires only on user changes, so the SelectedIndex set by the
-            // scanner leaves IndexBox.Enabled unchanged.
+            // SelectionChangeCommitted fires only on user changes; the scanner calls this itself
+            // after setting SelectedIndex.
             if ((((WiFiSecurityItem)TypeBox.SelectedItem).ID == 'D') || (((WiFiSecurityItem)TypeBox.SelectedItem).ID == 'E'))
                 IndexBox.Enabled = true;
             else IndexBox.Enabled = false;
@@ -298,17 +298,16 @@ namespace ASCOM.FocusLynx.SetupDialog.WiFi
         {
             try
             {
-                // A reset failure is ignored. The message still shows, and the form closes through
-                // the finally below even if disconnecting throws.
+                // A reset failure is shown and nothing else is done. Otherwise the message shows,
+                // and the form closes through the finally below even if disconnecting throws.
                 myHub.WiFiResetDefaults();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(ex.Message, "Wi-Fi Reset Failed");
+                return;
             }
-            finally
-            {
-                System.Windows.Forms.MessageBox.Show("Wi-Fi network information reset. If you wish to connect to the default Wi-Fi network, wait approximately 30 seconds for the focuser hub to reconfigure itself, then use the setup dialog to reconnect to the hub.", "Network Reset In Progress");
-            }
+            System.Windows.Forms.MessageBox.Show("Wi-Fi network information reset. If you wish to connect to the default Wi-Fi network, wait approximately 30 seconds for the focuser hub to reconfigure itself, then use the setup dialog to reconnect to the hub.", "Network Reset In Progress");
             try
             {
                 myHub.DisconnectHub();
@@ -386,6 +385,8 @@ namespace ASCOM.FocusLynx.SetupDialog.WiFi
                                 TypeBox.SelectedIndex = 1;
                                 break;
                         }
+                        // A type set here raises no SelectionChangeCommitted, so the index box follows it here.
+                        TypeBox_SelectionChangeCommitted(TypeBox, EventArgs.Empty);
                         // This highlight prompts for the key after a scan. The first keystroke
                         // clears it in KeyBox_KeyDown.
                         KeyBox.BackColor = Color.LightGoldenrodYellow;
