@@ -1163,11 +1163,15 @@ namespace FocusLynx_Commander
                         sp.DiscardInBuffer();
                         sp.Close();
                     }
+                    MessageBox.Show("Reset complete.");
+                }
+                catch (Exception ex)
+                {
+                    LogAndDisplayException("Factory Reset Failure", ex);
                 }
                 finally
                 {
                     UseWaitCursor = false;
-                    MessageBox.Show("Reset complete.");
                     // The form closes after any reset attempt.
                     Close();
 

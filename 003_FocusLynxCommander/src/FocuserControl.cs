@@ -194,7 +194,8 @@ namespace FocusLynx_Commander
                 int yOffset = 0;
                 int lineStep = 20; int xStart = 10; int yStart = 0;
 
-                F1FocusOffsetPanel.Controls.Clear();
+                // The previous buttons are disposed, which also takes them off the panel.
+                while (F1FocusOffsetPanel.Controls.Count > 0) F1FocusOffsetPanel.Controls[0].Dispose();
                 Application.DoEvents();
                 for (int j = 0; j < Properties.Settings.Default.F1FocusOffsets.Count; j++)
                 {
@@ -230,7 +231,7 @@ namespace FocusLynx_Commander
                 int yOffset = 0;
                 int lineStep = 20; int xStart = 10; int yStart = 0;
 
-                F1FocusOffsetPanel.Controls.Clear();
+                while (F1FocusOffsetPanel.Controls.Count > 0) F1FocusOffsetPanel.Controls[0].Dispose();
                 Application.DoEvents();
                 for (int j = 0; j < Properties.Settings.Default.F2FocusOffsets.Count; j++)
                 {
@@ -278,7 +279,7 @@ namespace FocusLynx_Commander
                 int lineStep = 20; int xStart = 10; int yStart = 0;
 
 
-                F1AbsolutePresetPanel.Controls.Clear();
+                while (F1AbsolutePresetPanel.Controls.Count > 0) F1AbsolutePresetPanel.Controls[0].Dispose();
                 Application.DoEvents();
                 for (int i = 0; i < Properties.Settings.Default.F1FocusPresets.Count; i++)
                 {
@@ -311,7 +312,7 @@ namespace FocusLynx_Commander
                 int lineStep = 20; int xStart = 10; int yStart = 0;
 
 
-                F1AbsolutePresetPanel.Controls.Clear();
+                while (F1AbsolutePresetPanel.Controls.Count > 0) F1AbsolutePresetPanel.Controls[0].Dispose();
                 Application.DoEvents();
                 for (int i = 0; i < Properties.Settings.Default.F2FocusPresets.Count; i++)
                 {
@@ -858,6 +859,7 @@ namespace FocusLynx_Commander
                             }
                         }
                     }
+                    catch (TimeoutException timeout) { System.Windows.Forms.MessageBox.Show(timeout.Message, "Connection Attempt Failed"); }
                     catch { System.Windows.Forms.MessageBox.Show(ex.Message, "Connection Attempt Failed"); }
                 }
                 finally
@@ -1159,6 +1161,7 @@ namespace FocusLynx_Commander
                     AddOffsetsPresetsForm AOPF = new AddOffsetsPresetsForm(true, InstanceNumber == 1, MyFocuser.MaxStep);
                     AOPF.ChangeOccurred += Form_OffsetsPresetsChanged;
                     AOPF.ShowDialog();
+                    AOPF.Dispose();
                 }
                 catch (Exception exc) { LogAndDisplayException("Add Offsets/Presets Form Failure", exc); }
             }
@@ -1169,6 +1172,7 @@ namespace FocusLynx_Commander
                     RemoveOffsetsPresetsForm ROPF = new RemoveOffsetsPresetsForm(true, InstanceNumber == 1);
                     ROPF.ChangeOccurred += Form_OffsetsPresetsChanged;
                     ROPF.ShowDialog();
+                    ROPF.Dispose();
                 }
                 catch (Exception exc) { LogAndDisplayException("Remove Offsets/Presets Form Failure", exc); }
             }
@@ -1183,6 +1187,7 @@ namespace FocusLynx_Commander
                     AddOffsetsPresetsForm AOPF = new AddOffsetsPresetsForm(false, InstanceNumber == 1, MyFocuser.MaxStep);
                     AOPF.ChangeOccurred += Form_OffsetsPresetsChanged;
                     AOPF.ShowDialog();
+                    AOPF.Dispose();
                 }
                 catch (Exception exc) { LogAndDisplayException("Add Offsets/Presets Form Failure", exc); }
             }
@@ -1193,6 +1198,7 @@ namespace FocusLynx_Commander
                     RemoveOffsetsPresetsForm ROPF = new RemoveOffsetsPresetsForm(false, InstanceNumber == 1);
                     ROPF.ChangeOccurred += Form_OffsetsPresetsChanged;
                     ROPF.ShowDialog();
+                    ROPF.Dispose();
                 }
                 catch (Exception exc) { LogAndDisplayException("Remove Offsets/Presets Form Failure", exc); }
             }
@@ -1219,6 +1225,7 @@ namespace FocusLynx_Commander
             EventLogger.LogMessage(exc);
             CustomErrorBox ECB = new CustomErrorBox(str, exc.ToString());
             ECB.ShowDialog();
+            ECB.Dispose();
         }
         /// <summary>
         /// Cycles the position units Steps → Microns → mm → Steps; any other stored value goes back

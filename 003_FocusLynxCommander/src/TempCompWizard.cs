@@ -277,6 +277,13 @@ namespace FocusLynx_Commander
                     return false;
             }
 
+            // Equal temperatures give no slope, so no coefficient can be calculated from them.
+            if (SecondTemp == FirstTemp)
+            {
+                MessageBox.Show("The temperature has not changed since the first point, so no coefficient can be calculated. Please wait for the temperature to change.", "No Temperature Change");
+                return false;
+            }
+
             if (!CalculateCoefficient(out string save))
                 throw new InvalidOperationException("Coefficient Calculation Error: " + save);
             // An out-of-range coefficient was refused in CalculateCoefficient, so the wizard stays here.
@@ -292,15 +299,14 @@ namespace FocusLynx_Commander
         bool CalculateCoefficient(out string errorString)
         {
             double Slope, FirstIntercept, SecondIntercept;
-            // Casting to double keeps the division from being integer division. Equal temperatures
-            // give an infinite or NaN slope rather than an exception at this line.
+            // Casting to double keeps the division from being integer division. SaveSecondPoint
+            // refuses equal temperatures, which would give an infinite or NaN slope.
             Slope = ((double)SecondPosition - FirstPosition) / (SecondTemp - FirstTemp);
             // Each intercept is the position at 0 °C implied by one point. For an exact two-point
             // line both are equal (5125 in the example), and averaging them gives the same result.
             FirstIntercept = FirstPosition - FirstTemp * Slope;
             SecondIntercept = SecondPosition - SecondTemp * Slope;
-            // Rounds to the nearest integer. A NaN or out-of-range value from equal temperatures
-            // makes Convert.ToInt32 throw an OverflowException.
+            // Rounds to the nearest integer.
             Offset = Convert.ToInt32((FirstIntercept + SecondIntercept) / 2);
             // The cast binds before the negation, so the slope is truncated toward zero and then
             // negated. For example, -65.7 becomes -65 and then 65.
@@ -322,7 +328,7 @@ namespace FocusLynx_Commander
 
             // Only the first character of the combo text is used as the mode letter, so any text
             // starting with A to E passes. The same character is sent to every device call below.
-            if (ModeCB.Text[0] < 'A' || ModeCB.Text[0] > 'E')
+            if (ModeCB.Text.Length < 1 || ModeCB.Text[0] < 'A' || ModeCB.Text[0] > 'E')
             {
                 MessageBox.Show("One of the temperature compensation modes must be selected.", "No Mode Selected");
                 return false;

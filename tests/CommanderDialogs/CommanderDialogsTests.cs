@@ -37,11 +37,14 @@ namespace FocusLynx.Tests.CommanderDialogs
                 Ui.Click(w, "button1");
                 Ui.Click(w, "button2");
                 Ui.Click(w, "button2");
-                // 0.1 degree and 2000 steps later the coefficient is out of range: refused, the
-                // wizard stays on the second point.
+                // At the same temperature, and 0.1 degree and 2000 steps later, no coefficient
+                // can be saved: refused, the wizard stays on the second point.
+                var seen = Ui.Answering(() => Ui.Click(w, "button1"), "Yes", "OK");
+                Assert.Contains(seen, s => s.StartsWith("No Temperature Change:"));
+                Assert.False(Ui.Get<Button>(w, "button2").Enabled);
                 HubDeviceRunner.Send("<F1SIMTEMP|25.1>");
                 c.MoveAndWait(c.Focuser1, 5500);
-                var seen = Ui.Answering(() => Ui.Click(w, "button1"), "Yes", "OK");
+                seen = Ui.Answering(() => Ui.Click(w, "button1"), "Yes", "OK");
                 Assert.Contains(seen, s => s.StartsWith("Coefficient Out Of Bounds:"));
                 Assert.False(Ui.Get<Button>(w, "button2").Enabled);
 
@@ -49,6 +52,8 @@ namespace FocusLynx.Tests.CommanderDialogs
                 c.MoveAndWait(c.Focuser1, 2850);
                 Assert.Empty(Ui.Answering(() => Ui.Click(w, "button1")));
                 Ui.Click(w, "button2");
+                Ui.Get<ComboBox>(w, "ModeCB").Text = "";
+                Assert.Equal(new[] { "No Mode Selected: One of the temperature compensation modes must be selected." }, Ui.Answering(() => Ui.Click(w, "button1")));
                 Ui.Get<ComboBox>(w, "ModeCB").Text = "B";
                 Ui.Get<TextBox>(w, "ModeNicknameTB").Text = "Refractor";
                 seen = Ui.Answering(() => Ui.Click(w, "button1"), "OK", "Yes");

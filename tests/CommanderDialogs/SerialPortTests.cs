@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using CrossCOM.Focuser.API;
 using FocusLynx.Tests.Support;
 using FocusLynx_Commander;
 using Xunit;
@@ -27,6 +28,16 @@ namespace FocusLynx.Tests.CommanderDialogs
                 Assert.True(c.Form.IsDisposed);
                 Assert.StartsWith("<!|Focuser 1|OA|125440|125440|0.1|", HubDeviceRunner.Send("<F1CONFIG>"));
                 Assert.StartsWith("<!|Focuser 2|OA|125440|125440|0.1|", HubDeviceRunner.Send("<F2CONFIG>"));
+            }
+            // A port that cannot be opened is reported, and no reset is announced
+            using (var c = new CommanderOnHub())
+            {
+                HubStorage.Hubs.GetValue(0).COMPortName = "/dev/ttyFL404";
+                string error = null;
+                var seen = c.Menu("factoryResetToolStripMenuItem", f => { error = f.Controls["MessageLBL"]?.Text; return true; }, "Yes");
+                Assert.DoesNotContain(seen, s => s.EndsWith("Reset complete."));
+                Assert.StartsWith("Factory Reset Failure: ", error);
+                Assert.True(c.Form.IsDisposed);
             }
         }
 
