@@ -342,6 +342,11 @@ namespace FocusLynx_Commander
                 // sorted list. The list must keep the order it had when the menu was built.
                 foc1string = hubs[HubID * 2].Key;
                 foc2string = hubs[(HubID * 2) + 1].Key;
+                // The previous hub's panels release their connections and are disposed.
+                focuserControl1.CloseControl();
+                focuserControl2.CloseControl();
+                focuserControl1.Dispose();
+                focuserControl2.Dispose();
                 CreateFocControls(foc1string, foc2string);
                 clickedMenuItem.Checked = true;
             }

@@ -48,7 +48,7 @@ namespace CrossCOM.Utilities
         /// </summary>
         public DriverVersionAttribute(string version)
         {
-            driverVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString().Substring(0,3);
+            driverVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString(2);
         }
 
         public string GetDriverVersion()

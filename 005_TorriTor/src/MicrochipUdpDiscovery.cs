@@ -114,7 +114,7 @@ namespace TorriTor
             try
             {
                 // clear contents
-                DetectedIPs.Clear();
+                lock (DetectedIPs) DetectedIPs.Clear();
 
                 // send discovery query
                 SendDiscoveryMessage();
@@ -129,7 +129,8 @@ namespace TorriTor
 
         private static void AddDiscoveryEntry(IPAddress address, string contents)
         {
-            DetectedIPs.Add(new Tuple<IPAddress, string>(address, contents));
+            // Replies arrive on thread-pool callbacks, so the list is locked wherever it is used.
+            lock (DetectedIPs) DetectedIPs.Add(new Tuple<IPAddress, string>(address, contents));
         }
 
         private static void ReceiveCallback(IAsyncResult ar)

@@ -47,7 +47,9 @@ namespace TorriTor
             Thread.Sleep(ReplyWaitMilliseconds);
 
             var found = new List<DiscoveredDevice>();
-            foreach (var reply in MicrochipUdpDiscovery.DetectedIPs.ToArray())
+            Tuple<IPAddress, string>[] replies;
+            lock (MicrochipUdpDiscovery.DetectedIPs) replies = MicrochipUdpDiscovery.DetectedIPs.ToArray();
+            foreach (var reply in replies)
             {
                 if (!found.Any(d => d.Address.Equals(reply.Item1) && d.Message == reply.Item2))
                     found.Add(new DiscoveredDevice(reply.Item1, reply.Item2));

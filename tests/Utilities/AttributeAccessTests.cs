@@ -21,7 +21,7 @@ namespace FocusLynx.Tests.Utilities
             Assert.Equal("friendly", AttributeAccess.GetFriendlyName(typeof(Marked)));
             Assert.Equal(new Guid("679A6748-5F62-45DC-9C64-E47A332ED988"), AttributeAccess.GetDriverGuid(typeof(Marked)));
             // The version comes from the utilities assembly, not from the argument.
-            Assert.Equal(typeof(AttributeAccess).Assembly.GetName().Version.ToString().Substring(0, 3),
+            Assert.Equal(typeof(AttributeAccess).Assembly.GetName().Version.ToString(2),
                 AttributeAccess.GetDriverVersion(typeof(Marked)));
         }
 

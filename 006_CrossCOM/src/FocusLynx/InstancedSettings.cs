@@ -37,6 +37,7 @@ namespace CrossCOM.FocusLynx
                     | System.Security.AccessControl.AccessControlSections.Audit);
                 fSecurity.AddAccessRule(rule);
                 fSecurity.SetAccessRule(rule);
+                System.IO.File.SetAccessControl(filename, fSecurity);
             }
             catch { }
         }
