@@ -4,6 +4,7 @@
 // answers gets 404. Disposing the returned object stops listening.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
 
@@ -25,7 +26,11 @@ namespace Microsoft.Owin.Hosting
             typeof(TStartup).GetMethod("Configuration", new[] { typeof(IAppBuilder) }).Invoke(startup, new object[] { app });
 
             HttpListener listener = new HttpListener();
-            foreach (string url in options.Urls)
+            // Mono's listener cannot bind a host on a port that a wildcard (+ or *) prefix already
+            // takes; the wildcard answers for that host too, so the host is left out.
+            Func<string, Uri> parse = u => new Uri(u.Replace("://+", "://wildcard").Replace("://*", "://wildcard"));
+            var wildcardPorts = options.Urls.Select(parse).Where(u => u.Host == "wildcard").Select(u => u.Port).ToList();
+            foreach (string url in options.Urls.Where(u => parse(u).Host == "wildcard" || !wildcardPorts.Contains(parse(u).Port)))
                 listener.Prefixes.Add(url.EndsWith("/") ? url : url + "/");
             listener.Start();
             Task.Run(() => Listen(listener, app));

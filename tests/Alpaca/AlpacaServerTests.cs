@@ -155,6 +155,27 @@ namespace FocusLynx.Tests.Alpaca
             Assert.Contains("availibleports", GetText("setup/v1/focuser/0/setup"));
         }
 
+        /// <summary>A server not kept to localhost answers on the machine's other addresses too</summary>
+        [Fact]
+        public void ServerNotKeptToLocalhostAnswersOnOtherAddresses()
+        {
+            var server = new OwinService();
+            ServerSettings.Default.UseLocalHost = false;
+            ServerSettings.Default.Port++;
+            try
+            {
+                server.Start();
+                using (var client = new WebClient())
+                    Assert.Contains("\"ErrorNumber\":0", client.DownloadString("http://127.0.0.2:" + ServerSettings.Default.Port + "/api/v1/focuser/0/connected"));
+            }
+            finally
+            {
+                if (server.IsRunning) server.Stop();
+                ServerSettings.Default.UseLocalHost = true;
+                ServerSettings.Default.Port--;
+            }
+        }
+
         /// <summary>
         /// The driver's proxy start unpacks the nginx archive beside the driver whatever the
         /// current folder, writes the proxy configuration, and reports that nginx (here a file

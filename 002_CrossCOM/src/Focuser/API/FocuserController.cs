@@ -29,9 +29,8 @@ namespace CrossCOM.Focuser.API
         {
             get
             {
-                int id = transactionID;
-                transactionID++;
-                return id;
+                // Atomic, so requests handled at the same time still get different IDs.
+                return System.Threading.Interlocked.Increment(ref transactionID) - 1;
             }
         }
 

@@ -16,7 +16,8 @@ namespace CrossCOM.Focuser.API
             {
                 try
                 {
-                    options.Urls.Add("http://127.0.0.1:" + ServerSettings.Default.Port);
+                    // Every address of this machine, so other machines can reach the server.
+                    options.Urls.Add("http://+:" + ServerSettings.Default.Port);
                 }
                 catch (Exception e)
                 {
