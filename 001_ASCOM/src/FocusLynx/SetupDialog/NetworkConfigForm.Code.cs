@@ -69,25 +69,26 @@ namespace ASCOM.FocusLynx.SetupDialog
                 {
                     WiFiModStatus.Text = "WiFi Module Not Attached";
                     WiFiModStatus.ForeColor = Color.Red;
-                    WiFiModStatus.Font = new Font(WiFiModStatus.Font, FontStyle.Bold);
+                    // A new font only when the style changes, so ticks do not pile up fonts.
+                    if (WiFiModStatus.Font.Style != FontStyle.Bold) WiFiModStatus.Font = new Font(WiFiModStatus.Font, FontStyle.Bold);
                 }
                 else if (myHub.WiFiFirmwareVersionOk == false)
                 {
                     WiFiModStatus.Text = "Incompatible Firmware Version";
                     WiFiModStatus.ForeColor = Color.Red;
-                    WiFiModStatus.Font = new Font(WiFiModStatus.Font, FontStyle.Bold);
+                    if (WiFiModStatus.Font.Style != FontStyle.Bold) WiFiModStatus.Font = new Font(WiFiModStatus.Font, FontStyle.Bold);
                 }
                 else if (myHub.WiFiModuleConnected == false)
                 {
                     WiFiModStatus.Text = "Communication Problem";
                     WiFiModStatus.ForeColor = Color.Red;
-                    WiFiModStatus.Font = new Font(WiFiModStatus.Font, FontStyle.Bold);
+                    if (WiFiModStatus.Font.Style != FontStyle.Bold) WiFiModStatus.Font = new Font(WiFiModStatus.Font, FontStyle.Bold);
                 }
                 else
                 {
                     WiFiModStatus.Text = "Connected and Functioning Properly";
                     WiFiModStatus.ForeColor = SystemColors.ControlText;
-                    WiFiModStatus.Font = new Font(WiFiModStatus.Font, FontStyle.Regular);
+                    if (WiFiModStatus.Font.Style != FontStyle.Regular) WiFiModStatus.Font = new Font(WiFiModStatus.Font, FontStyle.Regular);
                 }
                 CurrentIPAddressLBL.Text = myHub.WiFiIPAddress.ToString();
                 CurrentNetworkNameLBL.Text = myHub.WiFiNetworkSSID;

@@ -88,14 +88,15 @@ namespace ASCOM.FocusLynx.SetupDialog.WiFi
                     if (!myHub.WiFiModuleAttached)
                     {
                         this.WiFiModStatus.ForeColor = Color.Red;
-                        this.WiFiModStatus.Font = new Font(WiFiModStatus.Font, FontStyle.Bold);
+                        // A new font only when the style changes, so ticks do not pile up fonts.
+                        if (WiFiModStatus.Font.Style != FontStyle.Bold) this.WiFiModStatus.Font = new Font(WiFiModStatus.Font, FontStyle.Bold);
                         return;
                     }
                     else
                     {
                         if (!myHub.WiFiFirmwareVersionOk){
                             this.WiFiModStatus.ForeColor = Color.Red;
-                            this.WiFiModStatus.Font = new Font(WiFiModStatus.Font, FontStyle.Bold);
+                            if (WiFiModStatus.Font.Style != FontStyle.Bold) this.WiFiModStatus.Font = new Font(WiFiModStatus.Font, FontStyle.Bold);
                             return;
                         }
                         else
@@ -103,12 +104,12 @@ namespace ASCOM.FocusLynx.SetupDialog.WiFi
                             if (!myHub.WiFiModuleConnected)
                             {
                                 this.WiFiModStatus.ForeColor = Color.Red;
-                                this.WiFiModStatus.Font = new Font(WiFiModStatus.Font, FontStyle.Bold);
+                                if (WiFiModStatus.Font.Style != FontStyle.Bold) this.WiFiModStatus.Font = new Font(WiFiModStatus.Font, FontStyle.Bold);
                             }
                             else
                             {
                                 this.WiFiModStatus.ForeColor = SystemColors.ControlText;
-                                this.WiFiModStatus.Font = new Font(WiFiModStatus.Font, FontStyle.Regular);
+                                if (WiFiModStatus.Font.Style != FontStyle.Regular) this.WiFiModStatus.Font = new Font(WiFiModStatus.Font, FontStyle.Regular);
                             }
                         }
                     }
