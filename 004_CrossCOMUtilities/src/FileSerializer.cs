@@ -63,7 +63,7 @@ namespace CrossCOM.Utilities
                 }
                 
             }
-            catch (Exception e)
+            catch
             {
                 throw;
             }
@@ -113,27 +113,23 @@ namespace CrossCOM.Utilities
 
             try
             {
-                var xmlString = string.Empty;
-
                 var xmlDocument = new XmlDocument();
                 // With no resolver, external resources referenced by the file are not fetched
                 // while loading.
                 xmlDocument.XmlResolver = null;
                 xmlDocument.Load(fileName);
-                string xmlString2 = xmlDocument.OuterXml;
+                string xmlString = xmlDocument.OuterXml;
 
-                using (var read = new StringReader(xmlString2))
+                using (var stringReader = new StringReader(xmlString))
                 {
-                    var outType = typeof(T);
-
-                    var serializer = new XmlSerializer(outType);
+                    var serializer = new XmlSerializer(typeof(T));
                     // The resolver is cleared again for the reader that feeds the serializer.
-                    using (XmlReader reader = new XmlTextReader(read) { XmlResolver = null })
+                    using (XmlReader reader = new XmlTextReader(stringReader) { XmlResolver = null })
                     {
                         objectOut = (T)serializer.Deserialize(reader);
                         reader.Close();
                     }
-                    read.Close();
+                    stringReader.Close();
                 }
 
             }
