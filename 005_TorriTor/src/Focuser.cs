@@ -133,15 +133,15 @@ namespace TorriTor
         /// </summary>
         public void RefreshConfigNow()
         {
-            string[] f = Send("CONFIG");
-            nickname = f[0];
-            deviceType = f[1];
-            maxStep = ParseInt(f[2]);
-            maxIncrement = ParseInt(f[3]);
-            stepSize = HubRev3.ParseDouble(f[4]);
-            tempCompAvailable = f[5] == "1";
-            tempCompMode = f[6][0];
-            canHome = f[7] == "1";
+            string[] fields = Send("CONFIG");
+            nickname = fields[0];
+            deviceType = fields[1];
+            maxStep = ParseInt(fields[2]);
+            maxIncrement = ParseInt(fields[3]);
+            stepSize = HubRev3.ParseDouble(fields[4]);
+            tempCompAvailable = fields[5] == "1";
+            tempCompMode = fields[6][0];
+            canHome = fields[7] == "1";
         }
         #endregion
 
@@ -239,15 +239,15 @@ namespace TorriTor
 
         private Status ReadStatus()
         {
-            string[] f = Send("STATUS");
+            string[] fields = Send("STATUS");
             return new Status
             {
-                Position = ParseInt(f[0]),
-                Moving = f[1] == "1",
-                Temperature = HubRev3.ParseDouble(f[2]),
-                TempComp = f[3] == "1",
-                Homed = f[4] == "1",
-                Homing = f[5] == "1"
+                Position = ParseInt(fields[0]),
+                Moving = fields[1] == "1",
+                Temperature = HubRev3.ParseDouble(fields[2]),
+                TempComp = fields[3] == "1",
+                Homed = fields[4] == "1",
+                Homing = fields[5] == "1"
             };
         }
 

@@ -349,18 +349,18 @@ namespace TorriTor
 
         private void ReadHubInfo()
         {
-            string[] f = Transact("HINFO");
-            string controllerID = f[0];
+            string[] fields = Transact("HINFO");
+            string controllerID = fields[0];
             // The controller kind is the one whose name starts the ID; the plain hub reports
             // "FocusLynxClassic".
             Controllers controller = Enum.GetValues(typeof(Controllers)).Cast<Controllers>()
                 .Where(c => controllerID.StartsWith(c.ToString(), StringComparison.Ordinal))
                 .DefaultIfEmpty(Controllers.FocusLynx).Last();
-            HubController = new HubControllerInfo(controller, controllerID, f[3] == "1", f[4] == "1");
-            FirmwareVersion = new Version(f[1]);
-            LedBrightness = int.Parse(f[2], CultureInfo.InvariantCulture);
-            wiredIPAddress = IPAddress.Parse(f[5]);
-            KeyPadConnected = f[6] == "1";
+            HubController = new HubControllerInfo(controller, controllerID, fields[3] == "1", fields[4] == "1");
+            FirmwareVersion = new Version(fields[1]);
+            LedBrightness = int.Parse(fields[2], CultureInfo.InvariantCulture);
+            wiredIPAddress = IPAddress.Parse(fields[5]);
+            KeyPadConnected = fields[6] == "1";
         }
 
         /// <summary>
@@ -409,10 +409,10 @@ namespace TorriTor
         {
             get
             {
-                string[] f = WiFiInfo;
-                if (f[0] != "1") return "No Wi-Fi module attached";
-                if (f[3] != "1") return "Wi-Fi firmware " + f[2] + " must be upgraded";
-                return f[1] == "1" ? "Connected to " + f[4] : "Not connected to a network";
+                string[] fields = WiFiInfo;
+                if (fields[0] != "1") return "No Wi-Fi module attached";
+                if (fields[3] != "1") return "Wi-Fi firmware " + fields[2] + " must be upgraded";
+                return fields[1] == "1" ? "Connected to " + fields[4] : "Not connected to a network";
             }
         }
 
@@ -444,10 +444,10 @@ namespace TorriTor
         /// </summary>
         public List<WiFiNetwork> ScanWiFiNetworks()
         {
-            string[] f = Transact("HWIFISCAN");
+            string[] fields = Transact("HWIFISCAN");
             var networks = new List<WiFiNetwork>();
-            for (int i = 0; i + 2 < f.Length; i += 3)
-                networks.Add(new WiFiNetwork(f[i], int.Parse(f[i + 1], CultureInfo.InvariantCulture), int.Parse(f[i + 2], CultureInfo.InvariantCulture)));
+            for (int i = 0; i + 2 < fields.Length; i += 3)
+                networks.Add(new WiFiNetwork(fields[i], int.Parse(fields[i + 1], CultureInfo.InvariantCulture), int.Parse(fields[i + 2], CultureInfo.InvariantCulture)));
             return networks;
         }
         #endregion
@@ -460,8 +460,8 @@ namespace TorriTor
 
         private HubIPSettings GetIPSettings(string port)
         {
-            string[] f = Transact("HIP|" + port);
-            return new HubIPSettings(f[0] == "1", IPAddress.Parse(f[1]), IPAddress.Parse(f[2]), IPAddress.Parse(f[3]));
+            string[] fields = Transact("HIP|" + port);
+            return new HubIPSettings(fields[0] == "1", IPAddress.Parse(fields[1]), IPAddress.Parse(fields[2]), IPAddress.Parse(fields[3]));
         }
 
         private void SetIPSettings(string port, HubIPSettings ip)
