@@ -21,11 +21,11 @@ namespace TorriTor
             GlobalUDP.UDPClient = new UdpClient();
             GlobalUDP.EP = new IPEndPoint(IPAddress.Parse("255.255.255.255"), 30303);
 
-            IPEndPoint EP2 = new IPEndPoint(IPAddress.Any, 30303);
+            IPEndPoint localEndPoint = new IPEndPoint(IPAddress.Any, 30303);
             // Binding port 30303 lets this socket receive device replies and its own broadcasts. A
             // bind failure here surfaces as a TypeInitializationException on first use of the
             // class.
-            GlobalUDP.UDPClient.Client.Bind(EP2);
+            GlobalUDP.UDPClient.Client.Bind(localEndPoint);
 
             GlobalUDP.UDPClient.EnableBroadcast = true;
             GlobalUDP.UDPClient.MulticastLoopback = false;
