@@ -80,7 +80,7 @@ namespace ASCOM.FocusLynx
         /// The folder constant starts with a slash, so it is appended directly instead of through
         /// Path.Combine, which would discard the common application data prefix.
         /// </summary>
-        internal static readonly string dataPath = (Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + JalrobexNginxFolder).ToString();
+        internal static readonly string dataPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + JalrobexNginxFolder;
 
         /// <summary>
         /// Set when nginx is launched or sent the quit signal, not read back from the process, so
