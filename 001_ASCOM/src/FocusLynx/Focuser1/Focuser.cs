@@ -30,7 +30,7 @@ namespace ASCOM.FocusLynx.Focuser1
         }
 
         /// <summary>
-        /// Public constructor wit no parameters for COM compatibility and for ProgID only requests where no hub ID is included.
+        /// Public constructor with no parameters for COM compatibility and for ProgID only requests where no hub ID is included.
         /// </summary>
         public Focuser() : base(1, Focusers.Focuser1)
         {
@@ -38,11 +38,9 @@ namespace ASCOM.FocusLynx.Focuser1
             var hubIDFromAttribute = this.GetType().GetCustomAttribute<HubIDAttribute>(false);
             // A missing attribute yields null, so the fallback keeps the driver on hub 1 rather
             // than failing when created by ProgID alone.
-            int thisHubID = hubIDFromAttribute?.HubID ?? 1; //Use the HubID attribute if available - fall back to the default of 1 for COM compatibility.
-
             // The base constructor already ran with hub 1, so this overwrite is what applies the
             // attribute's hub number to the instance.
-            HubID = thisHubID;
+            HubID = hubIDFromAttribute?.HubID ?? 1; //Use the HubID attribute if available - fall back to the default of 1 for COM compatibility.
         }
 
         #region Custom Actions for IFocuserV2 - Not Mandatory
