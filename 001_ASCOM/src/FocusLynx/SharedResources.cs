@@ -25,7 +25,7 @@ namespace ASCOM.FocusLynx
 	public static class SharedResources
 	{
 		public const string SharedProfileDriverID = "ASCOM.FocusLynx.Focuser";
-		private const string pUnusedDriverID = "ASCOM.FocusLynx2.Focuser";
+		private const string Focuser2DriverID = "ASCOM.FocusLynx2.Focuser";
 
 		/// <summary>
 		/// Each call opens a fresh Focuser profile and reads or writes under the shared driver ID.
@@ -88,7 +88,7 @@ namespace ASCOM.FocusLynx
 			{
 				const string message = "This profile item is not used to store any settings. It's only purpose is to link  the FocusLynx Focuser 2, shown in the chooser, to a ProgID used for COM object creation.";
 				// Written on every start; failures are ignored since this entry holds no settings.
-				profile.WriteValue(pUnusedDriverID, "Note:", message);
+				profile.WriteValue(Focuser2DriverID, "Note:", message);
 			}
 			catch
 			{
@@ -168,7 +168,7 @@ namespace ASCOM.FocusLynx
 					if (hubID == 0)
 					{
 						ID1 = SharedResources.SharedProfileDriverID;
-						ID2 = "ASCOM.FocusLynx2.Focuser";
+						ID2 = Focuser2DriverID;
 
 						// LSI and ThirdLynx controllers get a single entry; the second ID is
 						// registered with an empty name.
