@@ -199,17 +199,17 @@ namespace ASCOM.FocusLynx
 						if (controller == Jalrobex.Interfaces.Controllers.LSI)
 						{
 							name1 = $"FocusLynx LSI {hubID + 1}";
-							name2 = $"";
+							name2 = "";
 						}
 						else if (controller == Jalrobex.Interfaces.Controllers.ThirdLynx)
 						{
 							name1 = $"FocusLynx ThirdLynx {hubID + 1}";
-							name2 = $"";
+							name2 = "";
 						}
 						else
 						{
-							name1 = $"FocusLynx Hub {hubID + 1} Focuser {1}";
-							name2 = $"FocusLynx Hub {hubID + 1} Focuser {2}";
+							name1 = $"FocusLynx Hub {hubID + 1} Focuser 1";
+							name2 = $"FocusLynx Hub {hubID + 1} Focuser 2";
 						}
 					}
 
