@@ -62,7 +62,7 @@ namespace ASCOM.FocusLynx
 	   
 		static SharedResources()
 		{
-			ClientConnections = new Dictionary<string, bool>(); //The Hub can handle connections from multiple designers
+			ClientConnections = new Dictionary<string, bool>(); //The Hub can handle connections from multiple clients
 
 			lockObj = new object();
 
