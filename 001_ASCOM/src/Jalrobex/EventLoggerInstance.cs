@@ -20,11 +20,11 @@ namespace Jalrobex
             // setting Fatal returns Error.
             get
             {
-                return DiagnosticToSerilog(EventLogger.LoggingLevel);
+                return ToLogEventLevel(EventLogger.LoggingLevel);
             }
             set
             {
-                EventLogger.LoggingLevel = SerilogToDiagnostic(value);
+                EventLogger.LoggingLevel = ToTraceLevel(value);
             }
         }
 
@@ -44,7 +44,7 @@ namespace Jalrobex
         /// <param name="messageType">The MessageType level to be used with the message being logged</param>
         public void LogMessage(string message, LogEventLevel messageType)
         {
-            EventLogger.LogMessage(message, SerilogToDiagnostic(messageType));
+            EventLogger.LogMessage(message, ToTraceLevel(messageType));
         }
         #endregion
 
@@ -53,7 +53,7 @@ namespace Jalrobex
         /// Info maps up to Verbose and Verbose to Development, so the level names do not pair by
         /// name.
         /// </summary>
-        private LogEventLevel DiagnosticToSerilog(System.Diagnostics.TraceLevel level)
+        private LogEventLevel ToLogEventLevel(System.Diagnostics.TraceLevel level)
         {
             switch (level)
             {
@@ -70,7 +70,7 @@ namespace Jalrobex
         /// Many-to-one: Development and Debug both become Verbose, and Error and Fatal both become
         /// Error, so round trips are not exact.
         /// </summary>
-        private TraceLevel SerilogToDiagnostic(LogEventLevel level)
+        private TraceLevel ToTraceLevel(LogEventLevel level)
         {
             switch (level)
             {
