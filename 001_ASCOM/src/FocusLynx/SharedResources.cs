@@ -25,7 +25,7 @@ namespace ASCOM.FocusLynx
 	public static class SharedResources
 	{
 		public const string SharedProfileDriverID = "ASCOM.FocusLynx.Focuser";
-		private const string pUnusedDriverID = "ASCOM.FocusLynx2.Focuser";
+		private const string Focuser2DriverID = "ASCOM.FocusLynx2.Focuser";
 
 		/// <summary>
 		/// Each call opens a fresh Focuser profile and reads or writes under the shared driver ID.
@@ -62,7 +62,7 @@ namespace ASCOM.FocusLynx
 	   
 		static SharedResources()
 		{
-			ClientConnections = new Dictionary<string, bool>(); //The Hub can handle connections from multiple designers
+			ClientConnections = new Dictionary<string, bool>(); //The Hub can handle connections from multiple clients
 
 			lockObj = new object();
 
@@ -88,7 +88,7 @@ namespace ASCOM.FocusLynx
 			{
 				const string message = "This profile item is not used to store any settings. It's only purpose is to link  the FocusLynx Focuser 2, shown in the chooser, to a ProgID used for COM object creation.";
 				// Written on every start; failures are ignored since this entry holds no settings.
-				profile.WriteValue(pUnusedDriverID, "Note:", message);
+				profile.WriteValue(Focuser2DriverID, "Note:", message);
 			}
 			catch
 			{
@@ -168,7 +168,7 @@ namespace ASCOM.FocusLynx
 					if (hubID == 0)
 					{
 						ID1 = SharedResources.SharedProfileDriverID;
-						ID2 = "ASCOM.FocusLynx2.Focuser";
+						ID2 = Focuser2DriverID;
 
 						// LSI and ThirdLynx controllers get a single entry; the second ID is
 						// registered with an empty name.
@@ -199,17 +199,17 @@ namespace ASCOM.FocusLynx
 						if (controller == Jalrobex.Interfaces.Controllers.LSI)
 						{
 							name1 = $"FocusLynx LSI {hubID + 1}";
-							name2 = $"";
+							name2 = "";
 						}
 						else if (controller == Jalrobex.Interfaces.Controllers.ThirdLynx)
 						{
 							name1 = $"FocusLynx ThirdLynx {hubID + 1}";
-							name2 = $"";
+							name2 = "";
 						}
 						else
 						{
-							name1 = $"FocusLynx Hub {hubID + 1} Focuser {1}";
-							name2 = $"FocusLynx Hub {hubID + 1} Focuser {2}";
+							name1 = $"FocusLynx Hub {hubID + 1} Focuser 1";
+							name2 = $"FocusLynx Hub {hubID + 1} Focuser 2";
 						}
 					}
 
