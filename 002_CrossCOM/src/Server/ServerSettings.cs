@@ -6,8 +6,8 @@ namespace CrossCOM.Server
 {
     public static class ServerSettings
     {
-        private static string dataPath = (Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/Jalrobex/FocusLynxData/").ToString();
-        private static readonly string instanceDataFileName = "ServerSettings.xml";
+        private static string dataPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/Jalrobex/FocusLynxData/";
+        private static readonly string settingsFileName = "ServerSettings.xml";
 
         /// <summary>
         /// Runs once, on first use of this type. If the saved file is missing or cannot be read,
@@ -17,7 +17,7 @@ namespace CrossCOM.Server
         {
             try
             {
-                Default = FileSerializer.DeSerializeObjectFromFile<Settings>(dataPath + instanceDataFileName);
+                Default = FileSerializer.DeSerializeObjectFromFile<Settings>(dataPath + settingsFileName);
             }
             catch
             {
@@ -33,7 +33,7 @@ namespace CrossCOM.Server
             {
                 // If a caller has set Default to null, defaults are written instead. Write
                 // failures are logged, not thrown.
-                FileSerializer.SerializeObject(Default ?? new Settings(), dataPath + instanceDataFileName);
+                FileSerializer.SerializeObject(Default ?? new Settings(), dataPath + settingsFileName);
             }
             catch (Exception ex)
             {
@@ -50,7 +50,7 @@ namespace CrossCOM.Server
 
             try
             {
-                FileSerializer.SerializeObject(Default ?? new Settings(), dataPath + instanceDataFileName);
+                FileSerializer.SerializeObject(Default ?? new Settings(), dataPath + settingsFileName);
             }
             catch (Exception ex)
             {
