@@ -18,7 +18,7 @@ namespace CrossCOM.Focuser.API
     {
         #region Fields
 
-        private const string datapath = @"/Jalrobex/FocuserData/";
+        private const string dataFolder = @"/Jalrobex/FocuserData/";
         private static readonly string dataPath;
         internal const string instanceDataFileName = @"HubInstanceData.xml";
         static private List<int> KeysCache;
@@ -35,7 +35,7 @@ namespace CrossCOM.Focuser.API
 
         static HubStorage()
         {
-            dataPath = (Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + datapath).ToString();
+            dataPath = (Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + dataFolder).ToString();
             Hubs = new KeyedList<int, HubRev3>();
             //load data:
             try

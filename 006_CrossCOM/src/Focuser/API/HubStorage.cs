@@ -11,9 +11,9 @@ namespace CrossCOM.Focuser.API
     public static class HubStorage
     {
 
-        private const string datapath = "/Jalrobex/FocuserData/";
+        private const string dataFolder = "/Jalrobex/FocuserData/";
         private static readonly string dataPath
-            = (SettingsPaths.ApplicationDataPath + datapath).ToString();
+            = SettingsPaths.ApplicationDataPath + dataFolder;
 
         public static KeyedList<int, HubRev3> Hubs { get; private set; }
         public static int Count => Hubs.Count;
@@ -40,7 +40,7 @@ namespace CrossCOM.Focuser.API
                 KeysCache = new List<int>();
             }
             //add new driver if none exists or one for some reason cannot be found
-            if ((KeysCache.Count == 0 || !KeysCache.Contains(0)))
+            if (KeysCache.Count == 0 || !KeysCache.Contains(0))
             {
                 KeysCache.Add(0);
                 SaveInstances();
@@ -138,10 +138,10 @@ namespace CrossCOM.Focuser.API
 
         public static int AddNewInstance()
         {
-            var h = Hubs.GetKeys();
+            var keys = Hubs.GetKeys();
             int newinst = 0;
             // Picks the lowest unused key. For example, keys {0, 1, 3} give 2.
-            while (h.Contains(newinst)) { newinst++; }
+            while (keys.Contains(newinst)) { newinst++; }
 
             var hub = new HubRev3(newinst, new InstancedSettings(newinst), null);
             if (Hubs.GetKeys().Contains(newinst))
