@@ -73,8 +73,8 @@ namespace CrossCOM.FocusLynx
         { get { return "Instance-" + instanceId + ".xml"; } }
 
         private readonly string dataPath
-            = (SettingsPaths.ApplicationDataPath
-            + "/Jalrobex/FocuserData/FocusLynxHub/").ToString();
+            = SettingsPaths.ApplicationDataPath
+            + "/Jalrobex/FocuserData/FocusLynxHub/";
 
         private List<SettingsPair> SettingsData { get; set; } = new List<SettingsPair>();
 
