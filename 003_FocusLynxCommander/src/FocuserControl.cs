@@ -578,7 +578,7 @@ namespace FocusLynx_Commander
                         labelStepSize.Text = "Increment(um)";
                         // Microns are steps times StepSize. Example: 5000 steps at 2 per step
                         // gives 10000, shown as "0010000".
-                        double num = (double)MyFocuser.Position * (double)MyFocuser.StepSize;
+                        double num = MyFocuser.Position * MyFocuser.StepSize;
                         labelFocuserPosDRO.Text = num.ToString("0000000");
                     }
                     else if (Properties.Settings.Default.PosDisplayUnits == NUDWithUnits.Units.mm.ToString())
@@ -587,7 +587,7 @@ namespace FocusLynx_Commander
                         labelStepSize.Text = "Increment(mm)";
                         // Millimetres divide the micron value by 1000. Example: 10000 becomes
                         // "010.000".
-                        double num = ((double)MyFocuser.Position * (double)MyFocuser.StepSize) / 1000.0;
+                        double num = (MyFocuser.Position * MyFocuser.StepSize) / 1000.0;
                         labelFocuserPosDRO.Text = num.ToString("000.000");
                     }
                 }
@@ -762,8 +762,8 @@ namespace FocusLynx_Commander
                     FocuserGoTo.UpdateUnits(MyFocuser.StepSize);
                     FocuserStepSize.UpdateUnits(MyFocuser.StepSize);
                     FocuserStepSize.Position = 100;
-                    FocuserSync.Position = (decimal)(MyFocuser.MaxStep / 2);
-                    FocuserGoTo.Position = (decimal)(MyFocuser.MaxStep / 2);
+                    FocuserSync.Position = MyFocuser.MaxStep / 2;
+                    FocuserGoTo.Position = MyFocuser.MaxStep / 2;
                 }
             }
             catch (Exception ex)
@@ -1022,11 +1022,11 @@ namespace FocusLynx_Commander
                 int pos = (int)FocuserGoTo.Position; string str = Properties.Settings.Default.PosDisplayUnits;
                 if (pos > MyFocuser.MaxStep)
                 {
-                    double errval = (double)MyFocuser.MaxStep;
+                    double errval = MyFocuser.MaxStep;
                     if (str == NUDWithUnits.Units.Microns.ToString())
-                    { errval = (int)Math.Round((double)errval * (double)MyFocuser.StepSize); }
+                    { errval = (int)Math.Round(errval * MyFocuser.StepSize); }
                     else if (str == NUDWithUnits.Units.mm.ToString())
-                    { errval = ((double)errval * (double)MyFocuser.StepSize) / 1000.0; }
+                    { errval = (errval * MyFocuser.StepSize) / 1000.0; }
                     MessageBox.Show("The requested position must be less than or equal to " + errval.ToString("0.00") + " " + Properties.Settings.Default.PosDisplayUnits, "Error");
                     return;
                 }
@@ -1118,8 +1118,8 @@ namespace FocusLynx_Commander
                     FocuserGoTo.UpdateUnits(MyFocuser.StepSize);
                     FocuserStepSize.UpdateUnits(MyFocuser.StepSize);
                     FocuserStepSize.Position = 100;
-                    FocuserSync.Position = (decimal)(MyFocuser.MaxStep / 2);
-                    FocuserGoTo.Position = (decimal)(MyFocuser.MaxStep / 2);
+                    FocuserSync.Position = MyFocuser.MaxStep / 2;
+                    FocuserGoTo.Position = MyFocuser.MaxStep / 2;
                 }
             }
             catch (Exception ex)
