@@ -22,7 +22,7 @@ namespace FocusLynx_Commander
 
         private float[] RowOriginalHeights;
 
-        int lastFocusOffsetF1;
+        int lastFocusOffset;
 
         private readonly int InstanceNumber = 1;
         #endregion
@@ -74,8 +74,8 @@ namespace FocusLynx_Commander
             }
 
             //focuser offsets and presets
-            LoadFocusOffsets_F1();
-            LoadFocusPresets_F1();
+            LoadFocusOffsets();
+            LoadFocusPresets();
         }
 
         /// <summary>
@@ -169,7 +169,7 @@ namespace FocusLynx_Commander
             Properties.Settings.Default.Save();
         }
 
-        private void LoadFocusOffsets_F1()
+        private void LoadFocusOffsets()
         {
             if (InstanceNumber == 1)
             {
@@ -254,7 +254,7 @@ namespace FocusLynx_Commander
         }
 
 
-        private void LoadFocusPresets_F1()
+        private void LoadFocusPresets()
         {
             if (InstanceNumber == 1)
             {
@@ -350,10 +350,10 @@ namespace FocusLynx_Commander
                 // selection; it never moves the focuser.
                 if (!rb.Checked)
                 {
-                    lastFocusOffsetF1 = int.Parse(rb.Tag.ToString());
+                    lastFocusOffset = int.Parse(rb.Tag.ToString());
                     return;
                 }
-                int val = lastFocusOffsetF1 - int.Parse(rb.Tag.ToString());
+                int val = lastFocusOffset - int.Parse(rb.Tag.ToString());
                 int pos = MyFocuser.Position - val;
                 // Rejects the move instead of clamping, so a selection that would leave 0..MaxStep
                 // changes nothing on the device.
@@ -1019,13 +1019,13 @@ namespace FocusLynx_Commander
         {
             try
             {
-                int pos = (int)FocuserGoTo.Position; string str = Properties.Settings.Default.PosDisplayUnits;
+                int pos = (int)FocuserGoTo.Position; string units = Properties.Settings.Default.PosDisplayUnits;
                 if (pos > MyFocuser.MaxStep)
                 {
                     double errval = MyFocuser.MaxStep;
-                    if (str == NUDWithUnits.Units.Microns.ToString())
+                    if (units == NUDWithUnits.Units.Microns.ToString())
                     { errval = (int)Math.Round(errval * MyFocuser.StepSize); }
-                    else if (str == NUDWithUnits.Units.mm.ToString())
+                    else if (units == NUDWithUnits.Units.mm.ToString())
                     { errval = (errval * MyFocuser.StepSize) / 1000.0; }
                     MessageBox.Show("The requested position must be less than or equal to " + errval.ToString("0.00") + " " + Properties.Settings.Default.PosDisplayUnits, "Error");
                     return;
@@ -1208,8 +1208,8 @@ namespace FocusLynx_Commander
         /// </summary>
         private void Form_OffsetsPresetsChanged(object sender, EventArgs e)
         {
-            LoadFocusOffsets_F1();
-            LoadFocusPresets_F1();
+            LoadFocusOffsets();
+            LoadFocusPresets();
         }
 
         /// <summary>
