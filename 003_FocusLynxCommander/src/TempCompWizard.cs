@@ -267,9 +267,8 @@ namespace FocusLynx_Commander
             SecondPosition = myFocuser.Position;
             SecondTemp = myFocuser.Temperature;
 
-            // This is the same 5-degree limit that the instruction text gets from MIN_TEMP_CHANGE.
-            // The user may still proceed.
-            if (Math.Abs(SecondTemp - FirstTemp) < 5)
+            // The same limit that the instruction text states. The user may still proceed.
+            if (Math.Abs(SecondTemp - FirstTemp) < MIN_TEMP_CHANGE)
             {
                 var dr = MessageBox.Show("It is recommended that there be at least 5 degrees difference between Temp1 and Temp 2. The current difference is " +
                     Math.Abs(SecondTemp - FirstTemp).ToString() + ". Are you sure you want to continue?", "Continue?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -284,8 +283,8 @@ namespace FocusLynx_Commander
                 return false;
             }
 
-            if (!CalculateCoefficient(out string save))
-                throw new InvalidOperationException("Coefficient Calculation Error: " + save);
+            if (!CalculateCoefficient(out string error))
+                throw new InvalidOperationException("Coefficient Calculation Error: " + error);
             // An out-of-range coefficient was refused in CalculateCoefficient, so the wizard stays here.
             return Coefficient >= -9999 && Coefficient <= 9999;
         }
@@ -361,7 +360,7 @@ namespace FocusLynx_Commander
                             "Regular temperature compensation is unaffected. The intercept value of " + Offset.ToString() + " was received.");
                 }
                 else
-                    myFocuser.SetTempCompIntercept(ModeCB.Text[0], Convert.ToInt32(Offset));
+                    myFocuser.SetTempCompIntercept(ModeCB.Text[0], Offset);
             }
             catch (Exception ex)
             {
