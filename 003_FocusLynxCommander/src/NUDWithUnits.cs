@@ -73,15 +73,15 @@ namespace FocusLynx_Commander
             {
                 case Units.Steps:
                     if (Ending == Units.Microns) { return value * (decimal)(stepsize); }
-                    else if (Ending == Units.mm) { return value * (decimal)(stepsize) / (decimal)1000.00; }
+                    else if (Ending == Units.mm) { return value * (decimal)(stepsize) / 1000m; }
                     break;
                 case Units.Microns:
                     if (Ending == Units.Steps){ return value / (decimal)stepsize; }
-                    else if (Ending == Units.mm) { return value / (decimal)1000.00; }
+                    else if (Ending == Units.mm) { return value / 1000m; }
                     break;
                 case Units.mm:
-                    if (Ending == Units.Steps){ return value * (decimal)1000.0 / (decimal)(stepsize); }
-                    else if (Ending == Units.Microns) { return value * (decimal)1000.0; }
+                    if (Ending == Units.Steps){ return value * 1000m / (decimal)(stepsize); }
+                    else if (Ending == Units.Microns) { return value * 1000m; }
                     break;
             }
             // Reached only for an undefined Units value.
