@@ -6,8 +6,8 @@ namespace ThirdLynx.Bootloader
 {
     public class Upload
     {
-        // library is designed to bind to this delegate and feed it specific response-text as a string in the form of foo
-        public delegate void ResponseTextRecieved(string foo);
+        // library is designed to bind to this delegate and feed it each line of response text as a string
+        public delegate void ResponseTextRecieved(string responseText);
         public static event ResponseTextRecieved ResponseRecieved;
 
         public static void BinViaBossac(string _comport, string _path, bool _verbose)
