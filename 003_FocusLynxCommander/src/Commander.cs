@@ -660,13 +660,13 @@ namespace FocusLynx_Commander
 
         private void AboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string t = "?";
+            string firmwareVersion = "?";
             try
             {
                 // ".0" is appended to the reported version before parsing, so "2.3.1" becomes
                 // 2.3.1.0. A string that does not parse leaves "?".
                 if (focuserControl1.MyFocuser.Connected)
-                    t = new Version(focuserControl1.MyFocuser.FirmwareVersion() + ".0").ToString();
+                    firmwareVersion = new Version(focuserControl1.MyFocuser.FirmwareVersion() + ".0").ToString();
             }
             catch
             {
@@ -702,7 +702,7 @@ namespace FocusLynx_Commander
             try
             {
                 Hide();
-                using (var about = new AboutBox1(t, driverver, libver))
+                using (var about = new AboutBox1(firmwareVersion, driverver, libver))
                     about.ShowDialog();
             }
             catch
