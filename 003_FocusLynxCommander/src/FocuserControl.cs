@@ -22,7 +22,7 @@ namespace FocusLynx_Commander
 
         private float[] RowOriginalHeights;
 
-        int lastFocusOffsetF1;
+        int lastFocusOffset;
 
         private readonly int InstanceNumber = 1;
         #endregion
@@ -74,8 +74,8 @@ namespace FocusLynx_Commander
             }
 
             //focuser offsets and presets
-            LoadFocusOffsets_F1();
-            LoadFocusPresets_F1();
+            LoadFocusOffsets();
+            LoadFocusPresets();
         }
 
         /// <summary>
@@ -169,7 +169,7 @@ namespace FocusLynx_Commander
             Properties.Settings.Default.Save();
         }
 
-        private void LoadFocusOffsets_F1()
+        private void LoadFocusOffsets()
         {
             if (InstanceNumber == 1)
             {
@@ -254,7 +254,7 @@ namespace FocusLynx_Commander
         }
 
 
-        private void LoadFocusPresets_F1()
+        private void LoadFocusPresets()
         {
             if (InstanceNumber == 1)
             {
@@ -350,10 +350,10 @@ namespace FocusLynx_Commander
                 // selection; it never moves the focuser.
                 if (!rb.Checked)
                 {
-                    lastFocusOffsetF1 = int.Parse(rb.Tag.ToString());
+                    lastFocusOffset = int.Parse(rb.Tag.ToString());
                     return;
                 }
-                int val = lastFocusOffsetF1 - int.Parse(rb.Tag.ToString());
+                int val = lastFocusOffset - int.Parse(rb.Tag.ToString());
                 int pos = MyFocuser.Position - val;
                 // Rejects the move instead of clamping, so a selection that would leave 0..MaxStep
                 // changes nothing on the device.
@@ -578,7 +578,7 @@ namespace FocusLynx_Commander
                         labelStepSize.Text = "Increment(um)";
                         // Microns are steps times StepSize. Example: 5000 steps at 2 per step
                         // gives 10000, shown as "0010000".
-                        double num = (double)MyFocuser.Position * (double)MyFocuser.StepSize;
+                        double num = MyFocuser.Position * MyFocuser.StepSize;
                         labelFocuserPosDRO.Text = num.ToString("0000000");
                     }
                     else if (Properties.Settings.Default.PosDisplayUnits == NUDWithUnits.Units.mm.ToString())
@@ -587,7 +587,7 @@ namespace FocusLynx_Commander
                         labelStepSize.Text = "Increment(mm)";
                         // Millimetres divide the micron value by 1000. Example: 10000 becomes
                         // "010.000".
-                        double num = ((double)MyFocuser.Position * (double)MyFocuser.StepSize) / 1000.0;
+                        double num = (MyFocuser.Position * MyFocuser.StepSize) / 1000.0;
                         labelFocuserPosDRO.Text = num.ToString("000.000");
                     }
                 }
@@ -762,8 +762,8 @@ namespace FocusLynx_Commander
                     FocuserGoTo.UpdateUnits(MyFocuser.StepSize);
                     FocuserStepSize.UpdateUnits(MyFocuser.StepSize);
                     FocuserStepSize.Position = 100;
-                    FocuserSync.Position = (decimal)(MyFocuser.MaxStep / 2);
-                    FocuserGoTo.Position = (decimal)(MyFocuser.MaxStep / 2);
+                    FocuserSync.Position = MyFocuser.MaxStep / 2;
+                    FocuserGoTo.Position = MyFocuser.MaxStep / 2;
                 }
             }
             catch (Exception ex)
@@ -1019,14 +1019,14 @@ namespace FocusLynx_Commander
         {
             try
             {
-                int pos = (int)FocuserGoTo.Position; string str = Properties.Settings.Default.PosDisplayUnits;
+                int pos = (int)FocuserGoTo.Position; string units = Properties.Settings.Default.PosDisplayUnits;
                 if (pos > MyFocuser.MaxStep)
                 {
-                    double errval = (double)MyFocuser.MaxStep;
-                    if (str == NUDWithUnits.Units.Microns.ToString())
-                    { errval = (int)Math.Round((double)errval * (double)MyFocuser.StepSize); }
-                    else if (str == NUDWithUnits.Units.mm.ToString())
-                    { errval = ((double)errval * (double)MyFocuser.StepSize) / 1000.0; }
+                    double errval = MyFocuser.MaxStep;
+                    if (units == NUDWithUnits.Units.Microns.ToString())
+                    { errval = (int)Math.Round(errval * MyFocuser.StepSize); }
+                    else if (units == NUDWithUnits.Units.mm.ToString())
+                    { errval = (errval * MyFocuser.StepSize) / 1000.0; }
                     MessageBox.Show("The requested position must be less than or equal to " + errval.ToString("0.00") + " " + Properties.Settings.Default.PosDisplayUnits, "Error");
                     return;
                 }
@@ -1118,8 +1118,8 @@ namespace FocusLynx_Commander
                     FocuserGoTo.UpdateUnits(MyFocuser.StepSize);
                     FocuserStepSize.UpdateUnits(MyFocuser.StepSize);
                     FocuserStepSize.Position = 100;
-                    FocuserSync.Position = (decimal)(MyFocuser.MaxStep / 2);
-                    FocuserGoTo.Position = (decimal)(MyFocuser.MaxStep / 2);
+                    FocuserSync.Position = MyFocuser.MaxStep / 2;
+                    FocuserGoTo.Position = MyFocuser.MaxStep / 2;
                 }
             }
             catch (Exception ex)
@@ -1208,8 +1208,8 @@ namespace FocusLynx_Commander
         /// </summary>
         private void Form_OffsetsPresetsChanged(object sender, EventArgs e)
         {
-            LoadFocusOffsets_F1();
-            LoadFocusPresets_F1();
+            LoadFocusOffsets();
+            LoadFocusPresets();
         }
 
         /// <summary>
