@@ -144,7 +144,7 @@ namespace FocusLynx.Tests.SetupDialog
 
                 // The LED brightness is sent when the trackbar is left
                 C<TrackBar>(h, "LEDTrackbar").Value = 40;
-                h.GetType().GetMethod("LEDTrackbar_Scroll", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(h, new object[] { h, EventArgs.Empty });
+                h.GetType().GetMethod("LEDTrackbar_Leave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(h, new object[] { h, EventArgs.Empty });
                 Assert.Contains("|2.3.0|40|", HubDeviceRunner.Send("<HINFO>"));
 
                 Click(h, "DisconnectBTN", "Yes");

@@ -304,7 +304,7 @@ namespace ASCOM.FocusLynx.SetupDialog
             this.LEDTrackbar.Size = new System.Drawing.Size(208, 45);
             this.LEDTrackbar.TabIndex = 30;
             this.LEDTrackbar.TickFrequency = 10;
-            this.LEDTrackbar.Leave += new System.EventHandler(this.LEDTrackbar_Scroll);
+            this.LEDTrackbar.Leave += new System.EventHandler(this.LEDTrackbar_Leave);
             // 
             // label7
             // 

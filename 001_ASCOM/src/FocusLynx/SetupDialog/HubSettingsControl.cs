@@ -517,10 +517,9 @@ namespace ASCOM.FocusLynx.SetupDialog
 
 
         /// <summary>
-        /// This handler is wired to the trackbar's Leave event, not Scroll. Brightness is sent
-        /// once, when the trackbar loses focus, not on every step.
+        /// Brightness is sent once, when the trackbar loses focus, not on every step.
         /// </summary>
-        private void LEDTrackbar_Scroll(object sender, EventArgs e)
+        private void LEDTrackbar_Leave(object sender, EventArgs e)
         {
             try
             {
