@@ -149,21 +149,21 @@ namespace ASCOM.FocusLynx.SetupDialog
                 // still load.
                 try
                 {
-                    Jalrobex.Interfaces.IDeviceHub currentFocuser = CrossCOM.Focuser.API.HubStorage.Hubs.GetValue(instanceID);
+                    Jalrobex.Interfaces.IDeviceHub currentHub = CrossCOM.Focuser.API.HubStorage.Hubs.GetValue(instanceID);
 
                     // Create a new tab page to store our hub settings control inside of
                     string tabTitle = "FocusLynx Hub: ";
                     // LSI and ThirdLynx controllers get their own prefix; any other controller
                     // keeps "FocusLynx Hub: ".
-                    if (currentFocuser.HubController.Controller == Jalrobex.Interfaces.Controllers.LSI)
+                    if (currentHub.HubController.Controller == Jalrobex.Interfaces.Controllers.LSI)
                         tabTitle = "LSI: ";
-                    else if (currentFocuser.HubController.Controller == Jalrobex.Interfaces.Controllers.ThirdLynx)
+                    else if (currentHub.HubController.Controller == Jalrobex.Interfaces.Controllers.ThirdLynx)
                         tabTitle = "ThirdLynx: ";
                     // The tab shows the ID plus one, so hub 0 appears as "FocusLynx Hub: 1".
                     TabPage hubTabPage = new TabPage { Text = tabTitle + (instanceID + 1).ToString(), Dock = System.Windows.Forms.DockStyle.Fill };
 
                     // Figure out which focuser to open up on automatically
-                    int focuserTypeID = 1;
+                    int focuserID = 1;
                     // See if this is the hub the dialog was opened for
                     if (instanceID == this.HubID)
                     {
@@ -171,20 +171,20 @@ namespace ASCOM.FocusLynx.SetupDialog
                         // Every other hub, or any other FocuserID, opens on focuser 1.
                         if (this.FocuserID == 2)
                         {
-                            focuserTypeID = 2;
+                            focuserID = 2;
                         }
                         else
                         {
-                            focuserTypeID = 1;
+                            focuserID = 1;
                         }
                     }
 
                     // Every tab gets the same port list, read from the first hub in the
                     // dictionary.
-                    HubSettingsControl hubSettingsControl = new HubSettingsControl(instanceID, availPorts, focuserTypeID);
+                    HubSettingsControl hubSettingsControl = new HubSettingsControl(instanceID, availPorts, focuserID);
 
                     // Add this instance to the tab page
-                    hubTabPage.Controls.Add((Control)hubSettingsControl);
+                    hubTabPage.Controls.Add(hubSettingsControl);
                     // Controls[0] is the settings control just added. Selection, removal and OK
                     // all expect each tab to hold its HubSettingsControl at index 0.
                     hubTabPage.Controls[0].Dock = System.Windows.Forms.DockStyle.Fill;
