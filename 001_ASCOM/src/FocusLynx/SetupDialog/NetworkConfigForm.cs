@@ -21,11 +21,11 @@ namespace ASCOM.FocusLynx.SetupDialog
         /// <summary>
         /// Constructor
         /// </summary>
-        /// <param name="foc">FocusLynx hub</param>
-        public NetworkConfigForm(HubRev3 foc)
+        /// <param name="hub">FocusLynx hub</param>
+        public NetworkConfigForm(HubRev3 hub)
         {
             InitializeComponent();
-            myHub = foc;
+            myHub = hub;
         }
 
         private void NetworkConfigForm_Load(object sender, EventArgs e)

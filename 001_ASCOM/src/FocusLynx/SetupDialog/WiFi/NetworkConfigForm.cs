@@ -32,11 +32,11 @@ namespace ASCOM.FocusLynx.SetupDialog.WiFi
 
         private delegate void formUpdater();
 
-        public NetworkConfigForm(FocusLynxHubV3 foc)
+        public NetworkConfigForm(FocusLynxHubV3 hub)
         {
             InitializeComponent();
             // Set the properties for the combobox items before updating the status the first time.
-            myHub = foc;
+            myHub = hub;
             // ButtonScan_Click picks types by position (0, 1, 3), so these items must stay in the
             // order A to E.
             TypeBox.Items.Add(new WiFiSecurityItem('A', myHub.GetWiFiMode('A')));
