@@ -146,19 +146,19 @@ namespace ASCOM.FocusLynx.SetupDialog.Settings
 				// Controls are enumerated in the order InitializeComponent adds them (A to E), so
 				// index 0 is mode A. The compare-and-write block below relies on that order, and
 				// every control placed in this panel is parsed as a number.
-				foreach (var cur in CoeffPanel.Controls)
+				foreach (Control cur in CoeffPanel.Controls)
 				{
 					int result;
-					if (!int.TryParse(((Control)cur).Text, out result))
+					if (!int.TryParse(cur.Text, out result))
 					{
-						MessageBox.Show("The coefficient entered for " + ((Control)cur).Tag + " is not a valid number.", "Invalid Number");
+						MessageBox.Show("The coefficient entered for " + cur.Tag + " is not a valid number.", "Invalid Number");
 						return;
 					}
 					// Coefficients are limited to -9999 to 9999; for example 10000 or -10000 is
 					// rejected.
 					if (result < -9999 || result > 9999)
 					{
-						MessageBox.Show("All coefficients must be between -9999 and 9999. The value entered for " + ((Control)cur).Tag + " is out of this range.", "Invalid Number");
+						MessageBox.Show("All coefficients must be between -9999 and 9999. The value entered for " + cur.Tag + " is out of this range.", "Invalid Number");
 						return;
 					}
 					newCoeffValues.Add(result);
@@ -166,18 +166,18 @@ namespace ASCOM.FocusLynx.SetupDialog.Settings
 
 			    // Build a collection of the values to verify entered valid numbers
 				var newIntValues = new List<int>();
-				foreach (var cur in IntPanel.Controls)
+				foreach (Control cur in IntPanel.Controls)
 				{
 					int result;
-					if (!int.TryParse(((Control)cur).Text, out result))
+					if (!int.TryParse(cur.Text, out result))
 					{
-						MessageBox.Show("The intercept entered for " + ((Control)cur).Tag + " is not a valid number.", "Invalid Number");
+						MessageBox.Show("The intercept entered for " + cur.Tag + " is not a valid number.", "Invalid Number");
 						return;
 					}
 					// Intercepts are limited to -32766 to 32766; for example 32767 is rejected.
 					if (result < -32766 || result > 32766)
 					{
-						MessageBox.Show("All coefficients must be between -32766 and 32766. The value entered for " + ((Control)cur).Tag + " is out of this range.", "Invalid Number");
+						MessageBox.Show("All coefficients must be between -32766 and 32766. The value entered for " + cur.Tag + " is out of this range.", "Invalid Number");
 						return;
 					}
 					newIntValues.Add(result);
