@@ -337,7 +337,7 @@ namespace ASCOM.FocusLynx.SetupDialog
 
             foreach (DiscoveredDevice device in NetworkDiscovery.CachedDevices)
             {
-                if (!this.IPAddrCB.Items.Cast<string>().Any(a => a.ToString() == device.Address.ToString()))
+                if (!this.IPAddrCB.Items.Cast<string>().Any(a => a == device.Address.ToString()))
                 {
                     if (WiFi_RB.Checked)
                     {
