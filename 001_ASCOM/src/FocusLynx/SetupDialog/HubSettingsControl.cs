@@ -337,7 +337,7 @@ namespace ASCOM.FocusLynx.SetupDialog
 
             foreach (DiscoveredDevice device in NetworkDiscovery.CachedDevices)
             {
-                if (!this.IPAddrCB.Items.Cast<string>().Any(a => a.ToString() == device.Address.ToString()))
+                if (!this.IPAddrCB.Items.Cast<string>().Any(a => a == device.Address.ToString()))
                 {
                     if (WiFi_RB.Checked)
                     {
@@ -517,10 +517,9 @@ namespace ASCOM.FocusLynx.SetupDialog
 
 
         /// <summary>
-        /// This handler is wired to the trackbar's Leave event, not Scroll. Brightness is sent
-        /// once, when the trackbar loses focus, not on every step.
+        /// Brightness is sent once, when the trackbar loses focus, not on every step.
         /// </summary>
-        private void LEDTrackbar_Scroll(object sender, EventArgs e)
+        private void LEDTrackbar_Leave(object sender, EventArgs e)
         {
             try
             {
