@@ -298,9 +298,9 @@ namespace FocusLynx_Commander
         bool CalculateCoefficient(out string errorString)
         {
             double Slope, FirstIntercept, SecondIntercept;
-            // Casting to double keeps the division from being integer division. SaveSecondPoint
+            // The temperatures are doubles, so this is not integer division. SaveSecondPoint
             // refuses equal temperatures, which would give an infinite or NaN slope.
-            Slope = ((double)SecondPosition - FirstPosition) / (SecondTemp - FirstTemp);
+            Slope = (SecondPosition - FirstPosition) / (SecondTemp - FirstTemp);
             // Each intercept is the position at 0 °C implied by one point. For an exact two-point
             // line both are equal (5125 in the example), and averaging them gives the same result.
             FirstIntercept = FirstPosition - FirstTemp * Slope;
